@@ -21,7 +21,7 @@ namespace SimulationToolAPI.Controls
         /// Draws a filled circle in the curve's colour, inset by 2 pixels on each side. For
         /// example, 32 x 32 gives a 28 x 28 circle.
         /// </summary>
-        Bitmap CreateImage (LineItem curve, int width, int height)
+        Bitmap CreateImage (CurveItem curve, int width, int height)
         {
             Bitmap bm = new Bitmap (width, height);
             using (Graphics g = Graphics.FromImage (bm))
@@ -74,7 +74,7 @@ namespace SimulationToolAPI.Controls
             ImageList images = new ImageList ();
             foreach (CurveItem curve in graph.GraphPane.CurveList)
             {
-                Bitmap bm = CreateImage (curve as LineItem, 32, 32);
+                Bitmap bm = CreateImage (curve, 32, 32);
                 int index = images.Images.Add (bm, Color.Transparent);
 
                 // Tag keeps the curve so the check handler can reach it. Checked starts from the
