@@ -2,7 +2,6 @@ namespace ScanPlugin
 {
 	#region Using Directives
 
-	using SimulationToolAPI.APIHelper;
 	using SimulationToolAPI.Utils;
 	using System;
 	using System.Collections.Generic;
@@ -709,9 +708,8 @@ namespace ScanPlugin
 		private void Plot1DSteadyStateScan(ScanResult result)
 		{
 			Graph.MasterPane.PaneList.Clear();
-			// _headers is the same list object as result.Headers[0], so the appends below also
-			// grow that list.
-			_headers = result.Headers[0];
+			// A copy, so the appends below leave result.Headers[0] as it is.
+			_headers = new List<string>(result.Headers[0]);
 			_headers.AddRange(result.Headers[1]);
 
 			var pane = Util.GetPaneForData(result.Data2D, _headers);
@@ -757,7 +755,7 @@ namespace ScanPlugin
 		{
 			Graph.MasterPane.PaneList.Clear();
 
-			_headers = result.Headers[0];
+			_headers = new List<string>(result.Headers[0]);
 			_headers.AddRange(result.Headers[1]);
 			_headers.AddRange(result.Headers[2]);
 

@@ -180,9 +180,9 @@ namespace ScanPlugin
     }
 
     /// <summary>
-    /// Lays each table side by side: row i holds table i's rows one after another. The width comes
-    /// from table 0 and its first row, e.g. 3 rows of 4 values gives 12 columns. Larger later
-    /// tables overflow the array bounds.
+    /// Lays the tables side by side: row j holds row j of every table, one table after another.
+    /// The sizes come from table 0 and its first row, e.g. 3 tables of 4 values gives 12 columns.
+    /// Larger later tables overflow the array bounds.
     /// </summary>
     public double[,] ConvertData(List<List<double[]>> data)
     {
@@ -192,14 +192,14 @@ namespace ScanPlugin
         return new double[0, 0];
       }
 
-      double[,] table = new double[data.Count, data[0].Count * data[0][0].Length];
+      double[,] table = new double[data[0].Count, data.Count * data[0][0].Length];
       for (int i = 0; i < data.Count; i++)
       {
         for (int j = 0; j < data[i].Count; j++)
         {
           for (int k = 0; k < data[i][j].Length; k++)
           {
-            table[i, (j * (data[0][0].Length)) + k] = data[i][j][k];
+            table[j, (i * (data[0][0].Length)) + k] = data[i][j][k];
           }
         }
       }
