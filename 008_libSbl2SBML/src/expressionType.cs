@@ -465,21 +465,12 @@ namespace libSbl2SBML
 				sc.nextToken();
 				if (sc.token == code.MINUS || sc.token == code.PLUS)
 				{
-					code tempK = sc.token;
+					// A second sign is combined with the first: a - -b is a + b, a + -b is a - b.
+					if (sc.token == code.MINUS)
+						temp = (temp == code.MINUS) ? code.PLUS : code.MINUS;
 					sc.nextToken();
-					if (tempK == code.MINUS)
-					{
-						addToken(code.MINUS);
-					}
-					else
-					{
-						addToken(temp);
-					}
 				}
-				else
-				{
-					addToken(temp);
-				}
+				addToken(temp);
 				term2 = term(out ifail);
 				if (ifail == errorCode.SyntaxError)
 					return null;

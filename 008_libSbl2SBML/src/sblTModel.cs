@@ -559,7 +559,7 @@ namespace libSbl2SBML
             {
                 if (reactionName == model.reactionObj.reactionList[ k ].reactionName)
                 {
-                    throw (new SBLException(string.Format("Flux name already in use [{0}] at line number: [{1}]", sc.tokenString, sc.lineNumber), sc.lineNumber));
+                    throw (new SBLException(string.Format("Flux name already in use [{0}] at line number: [{1}]", reactionName, sc.lineNumber), sc.lineNumber));
                 }
             }
             currentReaction.reactionName = reactionName;
