@@ -220,14 +220,14 @@ namespace SaveLayout
                         }
                         if (bmp)
                         {
-                            File.WriteAllBytes(dir + "/" + fi.Name + "_layout.bmp", lay.getImage());
+                            using (Image image = Image.FromStream(new MemoryStream(lay.getImage()))) image.Save(dir + "/" + fi.Name + "_layout.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
                             time = TimeSpan.FromTicks(DateTime.Now.Ticks - a);
                             a = DateTime.Now.Ticks;
                             Console.WriteLine(time.Hours.ToString("d2") + ":" + time.Minutes.ToString("d2") + ":" + time.Seconds.ToString("d2") + ":" + time.Milliseconds.ToString("d3") + " Saved Full bmp ...");
                         }
                         if (png)
                         {
-                            File.WriteAllBytes(dir + "/" + fi.Name + "_layout.png", lay.getImage());
+                            using (Image image = Image.FromStream(new MemoryStream(lay.getImage()))) image.Save(dir + "/" + fi.Name + "_layout.png", System.Drawing.Imaging.ImageFormat.Png);
                             time = TimeSpan.FromTicks(DateTime.Now.Ticks - a);
                             a = DateTime.Now.Ticks;
                             Console.WriteLine(time.Hours.ToString("d2") + ":" + time.Minutes.ToString("d2") + ":" + time.Seconds.ToString("d2") + ":" + time.Milliseconds.ToString("d3") + " Saved Full PNG ...");
