@@ -29,7 +29,7 @@ namespace libSedMLRunner
 
         static ITaskSimulator[] Simulators()
         {
-            return new ITaskSimulator[] { new CellMLSimulator() };
+            return new ITaskSimulator[] { new CellMLSimulator(), new SBMLSimulator() };
         }
 
         /// <summary>The values of each data generator: one array per repeat of its tasks (e.g. per range value).</summary>
