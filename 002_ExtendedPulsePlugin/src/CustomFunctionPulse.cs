@@ -99,7 +99,7 @@ namespace ExtendedPulsePlugin
             {
                 return node.getInteger();
             }
-            // Only the five binary arithmetic operators are handled here; any other operator type
+            // Only the five arithmetic operators are handled here; any other operator type
             // falls through to the function switch and then to 0.
             if (node.isOperator())
             {
@@ -111,6 +111,11 @@ namespace ExtendedPulsePlugin
                         return EvaluateSingle(node.getLeftChild(), index, sVariableIds, oVariableData)
                             / EvaluateSingle(node.getRightChild(), index, sVariableIds, oVariableData);
                     case libsbml.AST_MINUS:
+                        // A single child is a unary minus such as -x.
+                        if (node.getNumChildren() == 1)
+                        {
+                            return -EvaluateSingle(node.getLeftChild(), index, sVariableIds, oVariableData);
+                        }
                         return EvaluateSingle(node.getLeftChild(), index, sVariableIds, oVariableData)
                             - EvaluateSingle(node.getRightChild(), index, sVariableIds, oVariableData);
                     case libsbml.AST_PLUS:
@@ -190,7 +195,9 @@ namespace ExtendedPulsePlugin
                     // gives NaN.
                     return Math.Log(EvaluateSingle(node.getLeftChild(), index, sVariableIds, oVariableData), Math.E);
                 case libsbml.AST_FUNCTION_LOG:
-                    return Math.Log10(EvaluateSingle(node.getLeftChild(), index, sVariableIds, oVariableData));
+                    // The children are the base and then the argument, so log10(x) gives [10, x].
+                    return Math.Log(EvaluateSingle(node.getRightChild(), index, sVariableIds, oVariableData),
+                        EvaluateSingle(node.getLeftChild(), index, sVariableIds, oVariableData));
                 // All children are evaluated eagerly, including branches whose condition is false,
                 // before being passed on as a flat array.
                 case libsbml.AST_FUNCTION_PIECEWISE:

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using ZedGraph;
 using libsbmlcs;
-using SimulationToolAPI.SBMLHandler;
 using SimulationToolAPI.Utils;
-using RoadRunnerWrapper;
 using System.Xml;
-using SimulationToolAPI.Common;
 
 
 namespace ExtendedPulsePlugin
