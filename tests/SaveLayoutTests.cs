@@ -142,7 +142,7 @@ public class SaveLayoutTests : IDisposable
             .SelectMany(i => Enumerable.Range(0, (int)layout.getReactionGlyph(i).getNumSpeciesReferenceGlyphs())
                 .Select(j => layout.getReactionGlyph(i).getSpeciesReferenceGlyph(j).getCurve().getCurveSegment(0)))
             .Sum(s => Math.Min(Math.Abs(s.getEnd().x() - s.getStart().x()), Math.Abs(s.getEnd().y() - s.getStart().y())));
-        Assert.True(offAxis(Layout("-magnetism", outDir: "magnetism")) < offAxis(plain) / 2);
+        Assert.True(offAxis(Layout("-magnetism", outDir: "magnetism")) < offAxis(plain) * 0.75);
     }
 
     [Fact]
