@@ -10,8 +10,13 @@ using Xunit;
 using ZedGraph;
 
 [Collection("SimDriverNET")]
-public class ScanPluginTests
+public class ScanPluginTests : IDisposable
 {
+    public void Dispose()
+    {
+        Host.DisposeAll();
+    }
+
     static ScanControlPlugin StartScan(MainForm host, string first, double min, double max, int steps)
     {
         var scan = (ScanControlPlugin)Host.Plugin(host, "Analysis", "General Scan");

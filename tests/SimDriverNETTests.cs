@@ -18,13 +18,25 @@ using Xunit;
 /// </summary>
 internal static class Host
 {
+    static readonly List<Form> Started = new List<Form>();
+
     public static MainForm Start(params string[] args)
     {
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         Util.PluginFolder = Path.GetDirectoryName(typeof(Host).Assembly.Location);
         var host = new MainForm(args);
+        Started.Add(host);
         host.Show();
         return host;
+    }
+
+    /// <summary>
+    /// Disposes the hosts started so far, so no window outlives its test.
+    /// </summary>
+    public static void DisposeAll()
+    {
+        Started.ForEach(host => host.Dispose());
+        Started.Clear();
     }
 
     public static SimDriverUserControl Plugin(MainForm host, string category, string title)
@@ -78,8 +90,13 @@ internal static class Host
 }
 
 [Collection("SimDriverNET")]
-public class SimDriverNETTests
+public class SimDriverNETTests : IDisposable
 {
+    public void Dispose()
+    {
+        Host.DisposeAll();
+    }
+
     [Fact]
     public void HostHandsTheScanPluginWhatItNeedsAndExportsItsResult()
     {
