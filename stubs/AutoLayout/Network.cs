@@ -303,7 +303,7 @@ namespace AutoLayout
             return libsbml.writeSBMLToString(document);
         }
 
-        static void setBox(BoundingBox box, Node node)
+        static void setBox(libsbmlcs.BoundingBox box, Node node)
         {
             box.setX(node.X - node.Width / 2);
             box.setY(node.Y - node.Height / 2);

@@ -64,7 +64,7 @@ namespace SBMLExtension.LayoutExtension
                 yield return ToRect(LibLayout.getSpeciesGlyph(i).getBoundingBox());
         }
 
-        static RectangleF ToRect(BoundingBox box)
+        static RectangleF ToRect(libsbmlcs.BoundingBox box)
         {
             return new RectangleF((float)box.x(), (float)box.y(), (float)box.width(), (float)box.height());
         }
@@ -133,7 +133,7 @@ namespace SBMLExtension.LayoutExtension
         }
 
         /// <summary>The curve's points; a cubic bezier is followed in ten steps.</summary>
-        static PointF[] Points(Curve curve)
+        static PointF[] Points(libsbmlcs.Curve curve)
         {
             var points = new List<PointF>();
             for (long i = 0; i < curve.getNumCurveSegments(); i++)
