@@ -99,6 +99,7 @@ public class ScanPluginTests : IDisposable
         Assert.Equal(new[] { "time", "k1", "k2", "S1" }, gnuplot.CurrentResult.CombinedHeaders);
         gnuplot.Close();
         Assert.False(gnuplot.IsDisposed);
+        Assert.False(gnuplot.Visible);
     }
 
     [Fact]

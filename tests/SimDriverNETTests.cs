@@ -18,25 +18,22 @@ using Xunit;
 /// </summary>
 internal static class Host
 {
-    static readonly List<Form> Started = new List<Form>();
-
     public static MainForm Start(params string[] args)
     {
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         Util.PluginFolder = Path.GetDirectoryName(typeof(Host).Assembly.Location);
         var host = new MainForm(args);
-        Started.Add(host);
         host.Show();
         return host;
     }
 
     /// <summary>
-    /// Disposes the hosts started so far, so no window outlives its test.
+    /// Disposes the hosts and every other window left open (such as a plugin's own result
+    /// window), so no window outlives its test.
     /// </summary>
     public static void DisposeAll()
     {
-        Started.ForEach(host => host.Dispose());
-        Started.Clear();
+        Application.OpenForms.Cast<Form>().ToList().ForEach(form => form.Dispose());
     }
 
     public static SimDriverUserControl Plugin(MainForm host, string category, string title)
