@@ -3,18 +3,20 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SedMLPlugin;
+using SimDriverNET;
 using Xunit;
 using ZedGraph;
 
+/// <summary>The SED-ML plug-in in the host, as the host finds it and hands it its graph and providers.</summary>
+[Collection("SimDriverNET")]
 public class SedMLPluginTests : IDisposable
 {
     static readonly string Data = Path.Combine(Path.GetDirectoryName(typeof(SedMLPluginTests).Assembly.Location), "data", "sedml");
     readonly string folder = Path.Combine(Path.GetTempPath(), "sedml-" + Guid.NewGuid().ToString("N"));
-    readonly Form window = new Form();
-    readonly ControlSedML plugin = new ControlSedML();
+    readonly MainForm host = Host.Start();
+    readonly ControlSedML plugin;
     readonly List<string> dialogs = new List<string>();
 
     public SedMLPluginTests()
@@ -22,15 +24,12 @@ public class SedMLPluginTests : IDisposable
         Directory.CreateDirectory(folder);
         foreach (string file in Directory.GetFiles(Data))
             File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
-        plugin.Graph = new ZedGraphControl();
-        plugin.Dock = DockStyle.Fill;
-        window.Controls.Add(plugin);
-        window.Show();
+        plugin = (ControlSedML)Host.Plugin(host, "SED-ML", "SED-ML Support");
     }
 
     public void Dispose()
     {
-        window.Dispose();
+        Host.DisposeAll();
         Directory.Delete(folder, true);
     }
 
@@ -40,7 +39,7 @@ public class SedMLPluginTests : IDisposable
         var timer = new Timer { Interval = 50 };
         timer.Tick += (sender, e) =>
         {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != window && f.Visible).ToList())
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
             {
                 var controls = All(dialog).ToList();
                 var name = controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
@@ -57,7 +56,7 @@ public class SedMLPluginTests : IDisposable
             }
         };
         timer.Start();
-        ((Button)typeof(ControlSedML).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin)).PerformClick();
+        Host.Field<Button>(plugin, button).PerformClick();
         timer.Stop();
         timer.Dispose();
     }
@@ -69,13 +68,12 @@ public class SedMLPluginTests : IDisposable
 
     List<string> ModelList()
     {
-        var list = (ListBox)typeof(ControlSedML).GetField("listBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin);
-        return list.Items.Cast<string>().ToList();
+        return Host.Field<ListBox>(plugin, "listBox1").Items.Cast<string>().ToList();
     }
 
     CurveItem[] Curves()
     {
-        return plugin.Graph.MasterPane.PaneList.SelectMany(p => p.CurveList).ToArray();
+        return host.Graph.MasterPane.PaneList.SelectMany(p => p.CurveList).ToArray();
     }
 
     /// <summary>The curve's points match f(t) closely.</summary>
@@ -170,5 +168,18 @@ public class SedMLPluginTests : IDisposable
         Click("cmdOpenSEDML", Path.Combine(folder, "broken.sedml"));
         Click("cmRunSedML");
         Assert.Equal("SED-ML file could not be executed", dialogs.Last());
+    }
+
+    [Fact]
+    public void OpenSelectedModelHandsItToTheHostAndItsPlugins()
+    {
+        var scan = (ScanPlugin.ScanControlPlugin)host.Categories["Analysis"].Single(p => p.Title == "General Scan");
+        Click("cmdOpenSEDML", Path.Combine(folder, "decay-sbml.sedml"));
+        Host.Field<ListBox>(plugin, "listBox1").SelectedIndex = 0;
+        Click("cmdOpenSelected");
+
+        Assert.Empty(dialogs);
+        Assert.True(plugin.SBWSimulator.HasModel);
+        Assert.Contains("k1", scan.Parameters);
     }
 }
