@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using libSedMLRunner;
 using Xunit;
+using ZedGraph;
 
 public class libSedMLRunnerTests
 {
@@ -24,5 +27,43 @@ public class libSedMLRunnerTests
         Assert.Equal(new double[,] { { 0, 5 }, { 1, 4 } }, data);
 
         Assert.Equal(0, new ReportResult().NumRows);
+    }
+
+    /// <summary>Runs the CellML experiment of tests/data/sedml, edited by edit, and returns its curves.</summary>
+    static CurveItem[] RunCellml(Func<string, string> edit)
+    {
+        string data = Path.Combine(Path.GetDirectoryName(typeof(libSedMLRunnerTests).Assembly.Location), "data", "sedml");
+        string folder = Path.Combine(Path.GetTempPath(), "sedml-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        try
+        {
+            File.Copy(Path.Combine(data, "decay.cellml"), Path.Combine(folder, "decay.cellml"));
+            File.WriteAllText(Path.Combine(folder, "run.sedml"), edit(File.ReadAllText(Path.Combine(data, "decay-cellml.sedml"))));
+            using (var graph = new ZedGraphControl())
+            {
+                SimpleRunner.RunAndGraphSedML(new libSedML.SedMLInfo(Path.Combine(folder, "run.sedml")), graph);
+                return graph.MasterPane.PaneList.SelectMany(p => p.CurveList).ToArray();
+            }
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
+    public void ChangedCellmlModelRunsFromItsEditedText()
+    {
+        var curve = Assert.Single(RunCellml(sedml => sedml.Replace("source=\"decay.cellml\"/>", "source=\"decay.cellml\"><listOfChanges>"
+            + "<changeAttribute target=\"/cellml:model/cellml:component[@name='main']/cellml:variable[@name='a']/@initial_value\" newValue=\"3\"/>"
+            + "</listOfChanges></model>")));
+        for (int i = 0; i < curve.Points.Count; i++)
+            Assert.Equal(2 * Math.Exp(-3 * curve.Points[i].X), curve.Points[i].Y, 5);
+    }
+
+    [Fact]
+    public void ModelInALanguageNoSimulatorSolvesIsRefused()
+    {
+        Assert.Throws<NotSupportedException>(() => RunCellml(sedml => sedml.Replace("urn:sedml:language:cellml.1_0", "urn:sedml:language:vcml")));
     }
 }
