@@ -425,14 +425,12 @@ namespace libSedML
         internal DataGenerator(XmlElement e)
         {
             Id = SedMLInfo.Attribute(e, "id");
-            Name = SedMLInfo.Attribute(e, "name");
             Variables = SedMLInfo.VariablesOf(e);
             parameters = SedMLInfo.ParametersOf(e);
             math = MathML.Read(SedMLInfo.MathOf(e));
         }
 
         public string Id { get; private set; }
-        public string Name { get; private set; }
         public List<Variable> Variables { get; private set; }
 
         /// <summary>The value of the math, where variables take their value from variableValue.</summary>
