@@ -1,10 +1,185 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using ExtendedPulsePlugin;
+using SimDriverNET;
 using Xunit;
+using ZedGraph;
 
-public class ExtendedPulsePluginTests
+/// <summary>The pulse plug-in in the host, as the host finds it and hands it its graph and providers.</summary>
+[Collection("SimDriverNET")]
+public class ExtendedPulsePluginTests : IDisposable
 {
+    const string Signals =
+        "<listOfSignals xmlns=\"http://sys-bio.org/SignalGenerator\" additive=\"true\">" +
+        "<pulse parameter=\"k\" startTime=\"1\" endTime=\"2\" enabled=\"true\" height=\"0.5\"/>" +
+        "<ramp parameter=\"d\" startTime=\"2\" endTime=\"4\" enabled=\"false\" height=\"1.5\"/>" +
+        "<sine parameter=\"X\" startTime=\"3\" endTime=\"6\" enabled=\"true\" amplitude=\"2\" angularFrequency=\"6.28\" phase=\"0.5\"/>" +
+        "<square parameter=\"X\" startTime=\"4\" endTime=\"8\" enabled=\"true\" amplitude=\"3\" angularFrequency=\"12.5\" phase=\"1\"/>" +
+        "<customFunction parameter=\"k\" startTime=\"5\" endTime=\"9\" enabled=\"true\" function=\"sin(x)\" variableName=\"x\"/>" +
+        "</listOfSignals>";
+
+    static string Model(string annotation = "")
+    {
+        string sbml = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ExtendedPulsePluginTests).Assembly.Location), "data", "pulse_model.xml"));
+        return sbml.Replace("<model id=\"pulse_model\">", "<model id=\"pulse_model\"><annotation>" + annotation + "</annotation>");
+    }
+
+    static MainForm Start(string sbml, out PulseControlPlugin plugin)
+    {
+        MainForm host = Host.Start();
+        plugin = (PulseControlPlugin)Host.Plugin(host, "Timecourse", "Extended Pulse");
+        host.LoadModel(sbml);
+        return host;
+    }
+
+    public void Dispose()
+    {
+        Host.DisposeAll();
+    }
+
+    static T Find<T>(Control control, string name) where T : Control
+    {
+        return (T)control.Controls.Find(name, true).Single();
+    }
+
+    static void Click(Control control, string name)
+    {
+        typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Button>(control, name), new object[] { EventArgs.Empty });
+    }
+
+    static List<Pulse> Pulses(Control plugin)
+    {
+        return Find<CheckedListBox>(plugin, "lstPulses").Items.Cast<Pulse>().ToList();
+    }
+
+    static Pulse Add(Control plugin, string type, string parameter, params string[] values)
+    {
+        Find<ComboBox>(plugin, "cboParameter").Text = parameter;
+        Find<ComboBox>(plugin, "cboPulseType").Text = type;
+        Click(plugin, "cmdAdd");
+        var grid = Find<DataGridView>(plugin, "gridValues");
+        for (int i = 0; i < values.Length; i += 2)
+        {
+            grid.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[0].Value == values[i]).Cells[1].Value = values[i + 1];
+        }
+        return Pulses(plugin).Last();
+    }
+
+    static string Describe(Pulse pulse)
+    {
+        return pulse.Type + " " + pulse.Parameter + " " + pulse.Enabled + " " +
+               string.Join(";", pulse.GetCurrentValues().OrderBy(value => value.Key).Select(value => value.Key + "=" + value.Value));
+    }
+
+    static void Mouse(ZedGraphControl graph, string method, double x, double y)
+    {
+        var point = graph.GraphPane.GeneralTransform(x, y, CoordType.AxisXYScale);
+        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(graph, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(point.X), (int)Math.Round(point.Y), 0) });
+    }
+
+    static void Drag(ZedGraphControl graph, double x0, double y0, double x1, double y1)
+    {
+        Mouse(graph, "OnMouseDown", x0, y0);
+        Mouse(graph, "OnMouseMove", x1, y1);
+        Mouse(graph, "OnMouseUp", x1, y1);
+    }
+
+    [Fact]
+    public void PulsesOfEachKindAreReadFromTheAnnotationAndSavedBack()
+    {
+        PulseControlPlugin plugin;
+        MainForm host = Start(Model(Signals + "<jd2:JDesignerLayout xmlns:jd2=\"http://www.sys-bio.org/sbml\" version=\"2.0\"/>"), out plugin);
+        var read = Pulses(plugin).Select(Describe).ToList();
+        Assert.Equal(new[]
+        {
+            "Pulse k True EndTime=2;Height=0.5;StartTime=1",
+            "Ramp d False EndTime=4;Height=1.5;StartTime=2",
+            "Sine X True Amplitude=2;AngularFrequency=6.28;EndTime=6;Phase=0.5;StartTime=3",
+            "Square X True Amplitude=3;AngularFrequency=12.5;EndTime=8;Phase=1;StartTime=4",
+            "CustomFunction k True EndTime=9;Function=sin(x);StartTime=5;VariableName=x",
+        }, read);
+        Assert.True(Find<CheckBox>(plugin, "chkAdditive").Checked);
+
+        read.Add(Describe(Add(plugin, "Pulse", "d", "StartTime", "6", "EndTime", "7")));
+        Click(plugin, "cmdSave");
+        Assert.Contains("JDesignerLayout", host.GetChangedSBML());
+        Assert.Equal(read, Pulses(plugin).Select(Describe));
+    }
+
+    static double[] S1(PulseControlPlugin plugin, params int[] rows)
+    {
+        int column = plugin.CurrentHeaders.IndexOf("S1");
+        return rows.Select(row => plugin.CurrentResult[row, column]).ToArray();
+    }
+
+    // $X -> S1 at k*X, S1 -> at d*S1 with X at 0 outside the window 2..5; rows are 0.1 apart.
+    [Fact]
+    public void RunAppliesASquareOrCustomPulseOnXSoThatS1RisesInsideTheWindowAndFallsAfter()
+    {
+        PulseControlPlugin plugin;
+        MainForm host = Start(Model(), out plugin);
+        var square = Add(plugin, "Square", "X", "StartTime", "2", "EndTime", "5");
+        host.Run();
+        var s1 = S1(plugin, 20, 35, 50, 80);
+        Assert.Equal(0, s1[0], 9);
+        Assert.True(s1[0] < s1[1] && s1[1] < s1[2] && s1[3] < s1[2]);
+        Assert.Equal(square, host.Graph.GraphPane.GraphObjList.OfType<BoxObj>().Single().Tag);
+
+        Find<CheckedListBox>(plugin, "lstPulses").SetItemChecked(0, false);
+        Add(plugin, "CustomFunction", "X", "StartTime", "2", "EndTime", "5", "Function", "abs(x)");
+        host.Run();
+        var custom = S1(plugin, 20, 35, 50, 80);
+        Assert.Equal(0, custom[0], 9);
+        Assert.True(custom[0] < custom[1] && custom[1] < custom[2] && custom[3] < custom[2]);
+        Assert.True(custom[2] < s1[2]);
+
+        // Both on X: additive they add up, otherwise the last one that applies sets X.
+        Find<CheckedListBox>(plugin, "lstPulses").SetItemChecked(0, true);
+        host.Run();
+        Assert.Equal(custom, S1(plugin, 20, 35, 50, 80));
+        Find<CheckBox>(plugin, "chkAdditive").Checked = true;
+        host.Run();
+        Assert.Equal(s1[2] + custom[2], S1(plugin, 50)[0], 3);
+    }
+
+    [Fact]
+    public void DraggingAPulseBoxMovesItsWindowAndHeightButNotBeforeTimeZero()
+    {
+        PulseControlPlugin plugin;
+        MainForm host = Start(Model(), out plugin);
+        var pulse = Add(plugin, "Square", "X", "StartTime", "2", "EndTime", "5");
+        host.Run();
+        Drag(host.Graph, 3.5, 0.5, 4.5, 0.5);
+        Assert.Equal(3, pulse.StartTime, 1);
+        Assert.Equal(6, pulse.EndTime, 1);
+        Drag(host.Graph, pulse.StartTime + 0.05, 0.5, 2.55, 0.5);
+        Assert.Equal(2.5, pulse.StartTime, 1);
+        Assert.Equal(6, pulse.EndTime, 1);
+        Drag(host.Graph, pulse.EndTime - 0.05, 0.5, 6.95, 0.5);
+        Assert.Equal(7, pulse.EndTime, 1);
+        Drag(host.Graph, 4, 0.98, 4, 1.48);
+        Assert.Equal(1.5, pulse.Height, 1);
+        Drag(host.Graph, 4, 0.5, 0.5, 0.5);
+        Assert.Equal(2.5, pulse.StartTime, 1);
+    }
+
+    [Fact]
+    public void AnUnknownPulseIsNotAddedAndAnUnparsableFormulaLeavesTheIdentity()
+    {
+        PulseControlPlugin plugin;
+        MainForm host = Start(Model(), out plugin);
+        Find<ComboBox>(plugin, "cboPulseType").Text = "Triangle";
+        Click(plugin, "cmdAdd");
+        Assert.Empty(Pulses(plugin));
+        var custom = Add(plugin, "CustomFunction", "k", "StartTime", "0", "EndTime", "1", "Function", "x +* (");
+        Assert.Equal(10.25, custom.GetValueForTime(0.25, 0.1, 10), 9);
+    }
+
     static double[] Values(Pulse pulse, params double[] times)
     {
         return times.Select(time => Math.Round(pulse.GetValueForTime(time, 0.1, 10), 6)).ToArray();
