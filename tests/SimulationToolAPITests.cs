@@ -48,7 +48,7 @@ public class SimulationToolAPITests
     [Fact]
     public void SteadyStateWithAConservedTotalIsReachedByIntegration()
     {
-        var simulator = Load("a_to_b.xml");
+        var simulator = Load("AtoB.xml");
         Assert.True(simulator.steadyState() < 1e-6);
         Assert.Equal(0, simulator.getValue("A"), 4);
         Assert.Equal(100, simulator.getValue("B"), 4);
@@ -87,7 +87,7 @@ public class SimulationToolAPITests
         var simulator = new RoadRunner();
         Assert.Throws<ArgumentException>(() => simulator.loadSBML("<sbml>"));
         Assert.False(simulator.HasModel);
-        Assert.Throws<ArgumentException>(() => Load("a_to_b.xml").getValue("nothing"));
+        Assert.Throws<ArgumentException>(() => Load("AtoB.xml").getValue("nothing"));
     }
 
     [Fact]

@@ -10,7 +10,7 @@ using ZedGraph;
 [Collection("SimDriverNET")]
 public class StochasticGUITests : IDisposable
 {
-    readonly MainForm host = Host.Start(SimulationToolAPITests.Data("a_to_b.xml"));
+    readonly MainForm host = Host.Start(SimulationToolAPITests.Data("AtoB.xml"));
     readonly ControlPlugin plugin;
 
     public StochasticGUITests()
@@ -73,11 +73,15 @@ public class StochasticGUITests : IDisposable
 
         Check("rdoPeriod");
         host.Run();
-        AssertConversion(plugin.CurrentResult);
-        for (int i = 1; i < plugin.CurrentResult.GetLength(0); i++)
+        double[,] result = plugin.CurrentResult;
+        AssertConversion(result);
+        // a row after every reaction event, then one at the end time
+        int last = result.GetLength(0) - 1;
+        for (int i = 1; i < last; i++)
         {
-            Assert.Equal(plugin.CurrentResult[i - 1, 1] - 1, plugin.CurrentResult[i, 1]);
+            Assert.Equal(result[i - 1, 1] - 1, result[i, 1]);
         }
+        Assert.Equal(10, result[last, 0]);
     }
 
     [Fact]
@@ -121,6 +125,7 @@ public class StochasticGUITests : IDisposable
         Text("edtEndTime").Text = "abc";
         Assert.Single(Host.DismissingDialogs(host.Run));
         Text("edtEndTime").Text = "5";
+        Text("edtGridStep").Text = "1";
         host.Run();
         Assert.Equal(5, plugin.CurrentResult[plugin.CurrentResult.GetLength(0) - 1, 0], 9);
     }
