@@ -98,6 +98,9 @@ namespace com.belmevo.qt.core
 			public int value() { return bits; }
 		}
 
+		/// <summary>Key codes that are not characters.</summary>
+		public enum Key { Key_F1 = 0x01000030, Key_F5 = 0x01000034 }
+
 		/// <summary>A set of keyboard modifiers.</summary>
 		public sealed class KeyboardModifiers
 		{

@@ -27,6 +27,14 @@ namespace com.belmevo.qt.gui
 		public int delta() { return d; }
 	}
 
+	public class QKeyEvent : QInputEvent
+	{
+		private readonly int k;
+		/// <summary>key is a Qt.Key value, or a letter's or digit's character code.</summary>
+		public QKeyEvent(int key, Qt.KeyboardModifiers modifiers) : base(modifiers) { k = key; }
+		public int key() { return k; }
+	}
+
 	public class QWidget : QObject
 	{
 		private readonly QWidget parent;
@@ -43,7 +51,7 @@ namespace com.belmevo.qt.gui
 			this.parent = parent;
 			if (parent == null) { w = 640; h = 480; return; }
 			parent.children.Add(this);
-			if (parent.control != null) parent.control.Controls.Add(NativeControl);
+			if (parent.control != null) parent.AttachChild(this);
 		}
 
 		/// <summary>The Windows Forms control that shows this widget, made on first use.</summary>
@@ -63,12 +71,16 @@ namespace com.belmevo.qt.gui
 				};
 				control.MouseWheel += (s, e) => QApplication.sendEvent(this, new QWheelEvent(e.Delta, QApplication.Modifiers(Control.ModifierKeys)));
 				control.Paint += (s, e) => PaintControl(e.Graphics);
-				foreach (QWidget child in children) control.Controls.Add(child.NativeControl);
+				foreach (QWidget child in children) AttachChild(child);
 				return control;
 			}
 		}
 
+		internal bool HasControl { get { return control != null; } }
+
 		internal virtual Control CreateControl() { return new Canvas(); }
+
+		internal virtual void AttachChild(QWidget child) { control.Controls.Add(child.NativeControl); }
 
 		internal virtual void PaintControl(Graphics g) { }
 
@@ -79,6 +91,11 @@ namespace com.belmevo.qt.gui
 			Form form = new Form { Text = title, ClientSize = new Size(w, h), KeyPreview = true };
 			NativeControl.Dock = DockStyle.Fill;
 			form.Controls.Add(control);
+			form.KeyDown += (s, e) =>
+			{
+				int key = e.KeyCode >= Keys.F1 && e.KeyCode <= Keys.F24 ? (int)Qt.Key.Key_F1 + (e.KeyCode - Keys.F1) : (int)e.KeyCode;
+				e.Handled = e.SuppressKeyPress = QApplication.sendEvent(this, new QKeyEvent(key, QApplication.Modifiers(e.Modifiers)));
+			};
 			QApplication.OpenWindow(form, this);
 			form.Show();
 		}
@@ -125,6 +142,66 @@ namespace com.belmevo.qt.gui
 		internal class Canvas : Control
 		{
 			public Canvas() { DoubleBuffered = true; ResizeRedraw = true; }
+		}
+	}
+
+	public class QTextEdit : QWidget
+	{
+		private string text = "";
+
+		public QTextEdit(QWidget parent) : base(parent) { }
+
+		internal override Control CreateControl()
+		{
+			return new TextBox { Multiline = true, AcceptsTab = true, ScrollBars = ScrollBars.Both, WordWrap = false, Font = new Font(FontFamily.GenericMonospace, 10), Text = text };
+		}
+
+		public void setPlainText(string value)
+		{
+			text = value ?? "";
+			if (HasControl) NativeControl.Text = text;
+		}
+
+		public string toPlainText() { return HasControl ? NativeControl.Text : text; }
+	}
+
+	/// <summary>Shows one of its pages at a time, chosen by tabs.</summary>
+	public class QTabWidget : QWidget
+	{
+		private readonly List<QWidget> pages = new List<QWidget>();
+		private readonly List<string> labels = new List<string>();
+		private int current;
+
+		public QTabWidget(QWidget parent) : base(parent) { }
+
+		internal override Control CreateControl() { return new TabControl(); }
+
+		public int addTab(QWidget page, string label)
+		{
+			pages.Add(page);
+			labels.Add(label);
+			if (HasControl) AttachChild(page);
+			return pages.Count - 1;
+		}
+
+		internal override void AttachChild(QWidget child)
+		{
+			int index = pages.IndexOf(child);
+			if (index < 0) return;
+			TabPage tab = new TabPage(labels[index]);
+			child.NativeControl.Dock = DockStyle.Fill;
+			tab.Controls.Add(child.NativeControl);
+			TabControl tabs = (TabControl)NativeControl;
+			tabs.TabPages.Add(tab);
+			tabs.SelectedIndex = current;
+		}
+
+		public int currentIndex() { return HasControl ? ((TabControl)NativeControl).SelectedIndex : current; }
+
+		public void setCurrentIndex(int index)
+		{
+			current = index;
+			if (HasControl) ((TabControl)NativeControl).SelectedIndex = index;
 		}
 	}
 
