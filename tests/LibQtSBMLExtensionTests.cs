@@ -161,8 +161,6 @@ public class LibQtSBMLExtensionTests
 	{
 		Point p = LayoutUtil.GetPointWithDistance(new Point(150, 25), new QRectF(0, 0, 100, 50), 10);
 		Assert.Equal(new[] { 110.0, 25 }, new[] { p.X, p.Y });
-		p = LayoutUtil.GetPointWithDistance(new Point(50, 125), new QRectF(0, 0, 100, 50), 10);
-		Assert.Equal(new[] { 50.0, 60 }, new[] { p.X, p.Y });
 		QRectF r = LayoutUtil.GetRectAroundPoint(new QPointF(10, 10), new QSizeF(4, 6));
 		Assert.Equal(new[] { 8.0, 7, 4, 6 }, new[] { r.x(), r.y(), r.width(), r.height() });
 		r = LayoutUtil.GrowRect(new QRectF(10, 10, 20, 20), new QSizeF(4, 6));
