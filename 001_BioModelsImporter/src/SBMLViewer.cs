@@ -50,7 +50,7 @@ namespace BioModelsImporter
             memoryStream.Position = 0;
             return output.ToString();
         }
-        void DisplayXML(string p)
+        public void DisplayXML(string p)
         {
             try
             {

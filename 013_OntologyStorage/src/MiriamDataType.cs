@@ -32,7 +32,7 @@ namespace OntologyStorage
         /// </summary>
         public static List<MiriamDataType> GetDataTypesFromSnapshot()
         {
-            string xmlContent = OntologyStorage.Properties.Resources.MIRIAM;
+            string xmlContent = global::OntologyStorage.Properties.Resources.MIRIAM;
             return GetDataTypesFromSnapshotXml(xmlContent);
         }
 

@@ -46,5 +46,32 @@ namespace OntologyStorage.Properties {
                 resourceCulture = value;
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string: the address of a ChEBI entity's image, without the entity's id.
+        /// </summary>
+        internal static string ChebiImageURL {
+            get {
+                return ResourceManager.GetString("ChebiImageURL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the snapshot of the MIRIAM registry (XML).
+        /// </summary>
+        internal static string MIRIAM {
+            get {
+                return ResourceManager.GetString("MIRIAM", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the snapshot of the Systems Biology Ontology (XML).
+        /// </summary>
+        internal static string SBO_XML {
+            get {
+                return ResourceManager.GetString("SBO_XML", resourceCulture);
+            }
+        }
     }
 }
