@@ -186,7 +186,7 @@ namespace OntologyStorage
                 {
                     using (WebClient _wc = new WebClient())
                     {
-                        imageSource = _wc.DownloadData(new Uri(Resources.ChebiImageURL + imageUri));
+                        imageSource = _wc.DownloadData(new Uri(Settings.Default.ChebiImageURL + imageUri));
                     }
                     StorageType.Instance.ChebiImageTable[imageUri] = imageSource;
                 }
@@ -212,7 +212,7 @@ namespace OntologyStorage
             List<string> ontologies = new List<string>();
             for (int index = 0; index < nodes.Length; index++)
             {
-                ontologies.Add(nodes[index].value.ToString());
+                ontologies.Add(nodes[index].key.ToString());
             }
             foreach (string ontology in ontologies)
             {
@@ -291,8 +291,8 @@ namespace OntologyStorage
             try
             {
                 WebClient client = new WebClient();
-                string file = Environment.GetEnvironmentVariable("TEMP") + "/SBO_XML.xml";
-                client.DownloadFile("http://www.ebi.ac.uk/sbo/exports/Main/SBO_XML.xml", file);
+                string file = Path.Combine(Path.GetTempPath(), "SBO_XML.xml");
+                client.DownloadFile(Settings.Default.SBOExportURL, file);
 
                 FillSBOTableFromSnapshot(file);
                 File.Delete(file);
@@ -634,7 +634,7 @@ namespace OntologyStorage
                     {
                         // The file name is the term index padded to seven digits, so 42 requests
                         // "0000042.png". The cache is keyed by the int, not by this string.
-                        imageSource = _wc.DownloadData("http://www.ebi.ac.uk/sbo/MathmlConverted/Main/" + termIndex.ToString("D7") + ".png");
+                        imageSource = _wc.DownloadData(Settings.Default.SBOMathImageURL + termIndex.ToString("D7") + ".png");
                     }
                     StorageType.Instance.SBOMathImageTable[termIndex] = imageSource;
                 }

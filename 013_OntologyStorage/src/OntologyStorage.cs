@@ -234,7 +234,7 @@ namespace OntologyStorage
             if (result == null)
             {
                 System.Net.WebClient webClient = new System.Net.WebClient();
-                string asXml = webClient.DownloadString("http://www.uniprot.org/uniprot/" + ontologyId + ".xml");
+                string asXml = webClient.DownloadString(global::OntologyStorage.Properties.Settings.Default.UniProtURL + ontologyId + ".xml");
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(asXml);
 
@@ -892,7 +892,11 @@ namespace OntologyStorage
                 {
                     terms = queryService.getTermsByName(searchTerm, "CHEBI", false);
                 }
-                Console.Write(terms.Length);
+                if (terms != null)
+                {
+                    foreach (mapItem item in terms)
+                        result.Add(new OntologyTerm() { Id = item.key.ToString(), Name = item.value.ToString(), OntologyName = "CHEBI" });
+                }
             }
             return result;
         }

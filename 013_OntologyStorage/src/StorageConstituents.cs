@@ -226,10 +226,7 @@ namespace OntologyStorage
         _Synonyms = new List<string>(term.Synonyms ?? new List<string>());
         _Definition = term.Definition;
         _Comment = term.Comment;
-        if (_Children == null)
-        {
-          _Children = new List<string>();
-        }
+        _Children = new List<string>(term.Children ?? new List<string>());
 
         OntologyName = "SBO";
       } else

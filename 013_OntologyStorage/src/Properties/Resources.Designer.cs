@@ -48,15 +48,6 @@ namespace OntologyStorage.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string: the address of a ChEBI entity's image, without the entity's id.
-        /// </summary>
-        internal static string ChebiImageURL {
-            get {
-                return ResourceManager.GetString("ChebiImageURL", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string: the snapshot of the MIRIAM registry (XML).
         /// </summary>
         internal static string MIRIAM {

@@ -1,9 +1,9 @@
 namespace OntologyStorage.Properties {
     
     
-    // The addresses of the services the first settings file names no address for. They default to
-    // the local stand-in server (stubs/WebServices); an application's config file may point them
-    // elsewhere.
+    // The addresses of the services the first settings file names no address for, which default to
+    // the local stand-in server (stubs/WebServices), and of the downloads, which default to the
+    // addresses the code used. An application's config file may point them elsewhere.
     internal sealed partial class Settings {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
@@ -48,6 +48,42 @@ namespace OntologyStorage.Properties {
         public string OntologyStorage_SBO_SBOQuery {
             get {
                 return ((string)(this["OntologyStorage_SBO_SBOQuery"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.ebi.ac.uk/sbo/exports/Main/SBO_XML.xml")]
+        public string SBOExportURL {
+            get {
+                return ((string)(this["SBOExportURL"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.ebi.ac.uk/sbo/MathmlConverted/Main/")]
+        public string SBOMathImageURL {
+            get {
+                return ((string)(this["SBOMathImageURL"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.uniprot.org/uniprot/")]
+        public string UniProtURL {
+            get {
+                return ((string)(this["UniProtURL"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.ebi.ac.uk/chebi/displayImage.do?defaultImage=true&imageIndex=0&chebiId=")]
+        public string ChebiImageURL {
+            get {
+                return ((string)(this["ChebiImageURL"]));
             }
         }
     }
