@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -18,9 +19,38 @@ using Xunit;
 /// </summary>
 internal static class Host
 {
+    /// <summary>
+    /// Runs what a background worker posts back on the test's own thread, inside WaitFor. (Mono's
+    /// Windows Forms context posts to the first thread that ever made a control, which need not
+    /// be this test's thread.)
+    /// </summary>
+    sealed class TestThreadContext : SynchronizationContext
+    {
+        readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+
+        public override void Post(SendOrPostCallback callback, object state)
+        {
+            posted.Enqueue(() => callback(state));
+        }
+
+        public override SynchronizationContext CreateCopy()
+        {
+            return this;
+        }
+
+        public void RunPosted()
+        {
+            Action action;
+            while (posted.TryDequeue(out action)) action();
+        }
+    }
+
+    static readonly TestThreadContext Context = new TestThreadContext();
+
     public static MainForm Start(params string[] args)
     {
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        WindowsFormsSynchronizationContext.AutoInstall = false;
+        SynchronizationContext.SetSynchronizationContext(Context);
         Util.PluginFolder = Path.GetDirectoryName(typeof(Host).Assembly.Location);
         var host = new MainForm(args);
         host.Show();
@@ -34,6 +64,8 @@ internal static class Host
     public static void DisposeAll()
     {
         Application.OpenForms.Cast<Form>().ToList().ForEach(form => form.Dispose());
+        WindowsFormsSynchronizationContext.AutoInstall = true;
+        SynchronizationContext.SetSynchronizationContext(null);
     }
 
     public static SimDriverUserControl Plugin(MainForm host, string category, string title)
@@ -58,6 +90,7 @@ internal static class Host
         {
             if (watch.Elapsed > TimeSpan.FromMinutes(2)) throw new TimeoutException();
             Application.DoEvents();
+            Context.RunPosted();
             Thread.Sleep(5);
         }
     }
