@@ -353,6 +353,10 @@ namespace Inspector
 					return "Boolean Token: " + value;
 				case DOUBLE:
 					return "Double Token: " + value;
+				case COMPLEX:
+					return "Complex Token: " + value;
+				case IMAG:
+					return "Imaginary Unit Token: " + value;
 			}
 			return "Unknown Token";
 		}

@@ -87,8 +87,8 @@ namespace Inspector
 		public string Name;
 
 		private static readonly Regex sigDoubleRegex = new Regex(@"\A\s*double\s*\Z");
-		private static readonly Regex sigArray1DRegex = new Regex(@"\s*(int|complex|double|boolean|byte|string)\s*\[\s*\]\s*");
-		private static readonly Regex sigArray2DRegex = new Regex(@"\s*(int|complex|double|boolean|byte|string)\s*\[\s*\]\s*\[\s*\]\s*");
+		private static readonly Regex sigArray1DRegex = new Regex(@"\s*(int|complex|double|boolean|byte|string|{\s*})\s*\[\s*\]\s*");
+		private static readonly Regex sigArray2DRegex = new Regex(@"\s*(int|complex|double|boolean|byte|string|{\s*})\s*\[\s*\]\s*\[\s*\]\s*");
 		private static readonly Regex sigListRegex = new Regex(@"\s*{\s*}\s*");
 		private static readonly Regex sigIntRegex = new Regex(@"\A\s*int\s*\Z");
 		private static readonly Regex sigByteRegex = new Regex(@"\A\s*byte\s*\Z");
@@ -144,7 +144,7 @@ namespace Inspector
 
 						if(sig == "double[]")
 							return new double[0];
-						else if(sig == "integer[]")
+						else if(sig == "int[]")
 							return new int[0];
 						else if(sig == "byte[]")
 							return new byte[0];
@@ -152,7 +152,7 @@ namespace Inspector
 							return new string[0];
 						else if(sig == "complex[]")
 							return new SBWComplex[0];
-						else if(sig == "bool[]")
+						else if(sig == "boolean[]")
 							return new bool[0];
 						else if(sig == "{}[]")
 							return new ArrayList[0];
@@ -176,7 +176,7 @@ namespace Inspector
 
 						if(sig == "double[][]")
 							return new double[0][];
-						else if(sig == "integer[][]")
+						else if(sig == "int[][]")
 							return new int[0][];
 						else if(sig == "byte[][]")
 							return new byte[0][];
@@ -184,7 +184,7 @@ namespace Inspector
 							return new string[0][];
 						else if(sig == "complex[][]")
 							return new SBWComplex[0][];
-						else if(sig == "bool[][]")
+						else if(sig == "boolean[][]")
 							return new bool[0][];
 						else if(sig == "{}[][]")
 							return new ArrayList[0][];

@@ -140,15 +140,16 @@ public class TokenStream {
 
         do
         {
-            // Whitespace and '-' are both discarded before a token starts. IsJSSpace excludes line
-            // terminators, so a '\n' is not skipped and reaches the final switch.
+            // Whitespace is discarded before a token starts; a '-' is kept for the number branch,
+            // which reads it as the sign. IsJSSpace excludes line terminators, so a '\n' is not
+            // skipped and reaches the final switch.
             c = GetChar();
             if (c == EOF_CHAR)
             {
-                return new Token(Token.TokenEOF, null);
+                return new Token(Token.EOF, null);
             }
         }
-        while (IsJSSpace(c) || (char)c == '-');
+        while (IsJSSpace(c));
 
         // is c the beginning of a complex value?
         if ((char)c == '(')
@@ -183,7 +184,7 @@ public class TokenStream {
             sc.Real = Convert.ToDouble(sarray[0]);
             sc.Imag = Convert.ToDouble(sarray[1].Replace("i", "").Replace(")", ""));
 
-            return new Token(Token.Complex, sc);
+            return new Token(Token.COMPLEX, sc);
         }
 
         // is c the beginning of a boolean value?
@@ -194,7 +195,7 @@ public class TokenStream {
             string ts = new string(new char[] { (char)c, (char)GetChar(), (char)GetChar(), (char)GetChar() });
             if (String.Compare(ts, "true", true) == 0)
             {
-                return new Token(Token.Boolean, true);
+                return new Token(Token.BOOL, true);
             }
             else
             {
@@ -208,7 +209,7 @@ public class TokenStream {
             string ts = new string(new char[] { (char)c, (char)GetChar(), (char)GetChar(), (char)GetChar(), (char)GetChar() });
             if (String.Compare(ts, "false", true) == 0)
             {
-                return new Token(Token.Boolean, false);
+                return new Token(Token.BOOL, false);
             }
             else
             {
@@ -221,6 +222,10 @@ public class TokenStream {
             (((char)c == '.' || (char)c == '-') && IsDigit(PeekChar())))
         {
             string_buffer_top = 0;
+            // A leading '-' is the sign: "-5" gives -5, "-0x1F" gives -31.
+            bool isNegative = (char)c == '-';
+            if (isNegative)
+                c = GetChar();
 
             int nextChar;
             int numberRadix = 10;
@@ -276,7 +281,6 @@ public class TokenStream {
 
             bool isInteger = true;
 
-            bool isNegative = false;
             // Fractions and exponents are only recognised in base 10, so hex and octal literals
             // always give Integer tokens.
             if (numberRadix == 10 && (c == '.' || c == '-' || c == 'e' || c == 'E'))
@@ -335,12 +339,12 @@ public class TokenStream {
                     // Int32.Parse throw OverflowException instead.
                     if (isInteger)
                     {
-                        return new Token(Token.Integer, 
+                        return new Token(Token.INT, 
                             Int32.Parse((isNegative ? "-" : "") + numString));
                     }
                     else
                     {
-                        return new Token(Token.Double, 
+                        return new Token(Token.DOUBLE, 
                             Double.Parse((isNegative ? "-" : "") + numString));
                     }
                 }
@@ -353,14 +357,14 @@ public class TokenStream {
             {
                 // Example: "0x1F" leaves "1F" in the buffer and gives 31, and "017" leaves "17"
                 // and gives 15.
-                double dval = this.StringToNumber(numString, 0, numberRadix);
+                double dval = (isNegative ? -1 : 1) * this.StringToNumber(numString, 0, numberRadix);
                 if (isInteger)
                 {
-                    return new Token(Token.Integer, (int)dval);
+                    return new Token(Token.INT, (int)dval);
                 }
                 else
                 {
-                    return new Token(Token.Double, dval);
+                    return new Token(Token.DOUBLE, dval);
                 }
             }
         }
@@ -498,7 +502,7 @@ public class TokenStream {
                 c = GetChar();
             }
             String s = GetStringFromBuffer();
-            return new Token(Token.String, s);
+            return new Token(Token.STRING, s);
         }
 
         // Single-character tokens carry that character as their value.
@@ -509,7 +513,7 @@ public class TokenStream {
             case '}': return new Token(Token.RC, '}');
             case '[': return new Token(Token.LB, '[');
             case ']': return new Token(Token.RB, ']');
-            case 'i': return new Token(Token.IChar, 'i');
+            case 'i': return new Token(Token.IMAG, 'i');
             default:
                 throw new TokenStreamException("illegal character");
         }

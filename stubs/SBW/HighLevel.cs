@@ -103,6 +103,14 @@ namespace SBW
 			}
 		}
 
+		/// <summary>A value as a parameter type wants it, the way a call passes arguments: int to
+		/// double, int[] to double[], int[][] to double[][], an empty object[] to any T[] ….
+		/// Throws System.ArgumentException when that cannot be done.</summary>
+		public static object Widen(object value, Type target)
+		{
+			return Wire.Widen(value, target);
+		}
+
 		/// <summary>Ends the module's serving process, if it runs.</summary>
 		public static void StopModule(string module)
 		{

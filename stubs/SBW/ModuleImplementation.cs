@@ -82,9 +82,14 @@ namespace SBW
 			return !args.Contains("-sbwregister");
 		}
 
+		/// <summary>The command that starts this program; empty when it is not one (a module
+		/// inside a test host has no entry assembly).</summary>
 		static string OwnCommandLine()
 		{
-			string exe = "\"" + Assembly.GetEntryAssembly().Location + "\"";
+			Assembly entry = Assembly.GetEntryAssembly();
+			if (entry == null)
+				return "";
+			string exe = "\"" + entry.Location + "\"";
 			return HighLevel.IsRunningOnNet ? exe : "mono " + exe;
 		}
 
