@@ -24,7 +24,7 @@ public class ExtendedPulsePluginTests : IDisposable
 
     static string Model(string annotation = "")
     {
-        string sbml = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ExtendedPulsePluginTests).Assembly.Location), "data", "pulse_model.xml"));
+        string sbml = File.ReadAllText(SimulationToolAPITests.Data("pulse_model.xml"));
         return sbml.Replace("<model id=\"pulse_model\">", "<model id=\"pulse_model\"><annotation>" + annotation + "</annotation>");
     }
 

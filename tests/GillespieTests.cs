@@ -51,7 +51,7 @@ public class GillespieModuleFixture : IDisposable
 public class GillespieTests : IClassFixture<GillespieModuleFixture>
 {
     const string Module = GillespieModuleFixture.Module;
-    static readonly string Model = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AtoB.xml"));
+    static readonly string Model = File.ReadAllText(SimulationToolAPITests.Data("AtoB.xml"));
 
     static double[][] Run(int seed)
     {

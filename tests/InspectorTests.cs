@@ -96,7 +96,7 @@ public class InspectorTests : IClassFixture<InspectorModulesFixture>, IDisposabl
     public void MethodsAreCalledWithTypedArguments()
     {
         const string M = GillespieModuleFixture.Module;
-        string sbml = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AtoB.xml"));
+        string sbml = File.ReadAllText(SimulationToolAPITests.Data("AtoB.xml"));
         Assert.Equal("void", Call(M, "gillespie", "loadSBML", sbml));
         Assert.Equal("void", Call(M, "gillespie", "setSeed", "-5"));
         Assert.Equal("void", Call(M, "gillespie", "setSelectionList", "['A', \"B\"]"));

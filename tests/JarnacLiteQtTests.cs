@@ -21,11 +21,6 @@ public class JarnacLiteQtTests
 		return file;
 	}
 
-	static string Data(string name)
-	{
-		return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
-	}
-
 	// As Program joins them: the window filters its own and the application's events.
 	static MainWindow Window()
 	{
@@ -74,7 +69,7 @@ public class JarnacLiteQtTests
 	public void SBMLFileWithLayoutShowsItsNetwork()
 	{
 		MainWindow win = Window();
-		win.openFile(Data("layout_render.xml"));
+		win.openFile(SimulationToolAPITests.Data("layout_render.xml"));
 		Assert.Equal(MainWindow.NetworkPage, win.currentIndex());
 		Assert.True(win.Network.scene().items().size() > 5);
 		win.Network.ZoomIn();
@@ -134,7 +129,7 @@ public class JarnacLiteQtTests
 				Assert.False(program.WaitForExit(3000), "the editor keeps running after the missing file");
 				Assert.Equal(0, SpeciesColourOnScreen());
 
-				SBW.HighLevel.Call("JarnacLiteQt", "lite", "doAnalysis", File.ReadAllText(Data("layout_render.xml")));
+				SBW.HighLevel.Call("JarnacLiteQt", "lite", "doAnalysis", File.ReadAllText(SimulationToolAPITests.Data("layout_render.xml")));
 				clock.Restart();
 				while (SpeciesColourOnScreen() < 0.002 && clock.Elapsed.TotalSeconds < 20)
 					Thread.Sleep(200);

@@ -14,7 +14,7 @@ public class LibQtSBMLExtensionTests
 {
 	static string Model()
 	{
-		return File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(LibQtSBMLExtensionTests).Assembly.Location), "data", "layout_render.xml"));
+		return File.ReadAllText(SimulationToolAPITests.Data("layout_render.xml"));
 	}
 
 	static List<object> Items(QGraphicsScene scene)

@@ -20,7 +20,7 @@ public class SaveLayoutTests : IDisposable
     {
         Directory.CreateDirectory(dir);
         model = Path.Combine(dir, "model.xml");
-        File.Copy(Path.Combine(Path.GetDirectoryName(typeof(SaveLayoutTests).Assembly.Location), "data", "branched.xml"), model);
+        File.Copy(SimulationToolAPITests.Data("branched.xml"), model);
     }
 
     public void Dispose()

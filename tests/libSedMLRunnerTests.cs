@@ -32,7 +32,7 @@ public class libSedMLRunnerTests
     /// <summary>Runs the CellML experiment of tests/data/sedml, edited by edit, and returns its curves.</summary>
     static CurveItem[] RunCellml(Func<string, string> edit)
     {
-        string data = Path.Combine(Path.GetDirectoryName(typeof(libSedMLRunnerTests).Assembly.Location), "data", "sedml");
+        string data = SimulationToolAPITests.Data("sedml");
         string folder = Path.Combine(Path.GetTempPath(), "sedml-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         try
