@@ -13,7 +13,7 @@ using ZedGraph;
 [Collection("SimDriverNET")]
 public class SedMLPluginTests : IDisposable
 {
-    static readonly string Data = Path.Combine(Path.GetDirectoryName(typeof(SedMLPluginTests).Assembly.Location), "data", "sedml");
+    static readonly string Data = SimulationToolAPITests.Data("sedml");
     readonly string folder = Path.Combine(Path.GetTempPath(), "sedml-" + Guid.NewGuid().ToString("N"));
     readonly MainForm host = Host.Start();
     readonly ControlSedML plugin;
@@ -21,6 +21,8 @@ public class SedMLPluginTests : IDisposable
 
     public SedMLPluginTests()
     {
+        // Mono's file dialog opens in the folder it remembers from earlier runs and hangs when that folder is gone.
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("RemoveClass").Invoke(null, new object[] { "FileDialog" });
         Directory.CreateDirectory(folder);
         foreach (string file in Directory.GetFiles(Data))
             File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
