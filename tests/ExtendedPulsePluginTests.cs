@@ -111,6 +111,15 @@ public class ExtendedPulsePluginTests : IDisposable
         Assert.Equal(read, Pulses(plugin).Select(Describe));
     }
 
+    [Fact]
+    public void AnErrorOfARunIsShownAndTheHostStaysOpen()
+    {
+        PulseControlPlugin plugin;
+        MainForm host = Start(Model(), out plugin);
+        Add(plugin, "Pulse", "");
+        Assert.Equal(new[] { "The plugin could not run" }, Host.DismissingDialogs(host.Run));
+    }
+
     static double[] S1(PulseControlPlugin plugin, params int[] rows)
     {
         int column = plugin.CurrentHeaders.IndexOf("S1");

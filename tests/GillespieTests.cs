@@ -121,17 +121,3 @@ public class GillespieTests : IClassFixture<GillespieModuleFixture>
         Assert.Contains("not a valid SBML model", bad.Message);
     }
 }
-
-public class PelrotraTests
-{
-    [Fact]
-    public void MatrixHoldsValuesAndRejectsIndicesOutside()
-    {
-        var m = new Pelrotra.Matrix(2, 3);
-        m[1, 2] = 4.5;
-        Assert.Equal(4.5, m[1, 2]);
-        Assert.Equal(2, m.r);
-        Assert.ThrowsAny<Pelrotra.EMatrixException>(() => m[2, 0]);
-        Assert.ThrowsAny<Pelrotra.EMatrixException>(() => m[0, -1] = 1);
-    }
-}

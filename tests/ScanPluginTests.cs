@@ -53,6 +53,17 @@ public class ScanPluginTests : IDisposable
     }
 
     [Fact]
+    public void AModelThatFailsToLoadLeavesTheLoadedOneToScan()
+    {
+        MainForm host = Host.Start(SimulationToolAPITests.Data("production_degradation.xml"));
+        ScanControlPlugin scan = StartScan(host, "k1", 1, 5, 4);
+        string unknownCompartment = host.GetChangedSBML().Replace("<species id=\"S1\" compartment=\"cell\"", "<species id=\"S1\" compartment=\"nowhere\"");
+        Assert.Equal(new[] { "The model could not be loaded" }, Host.DismissingDialogs(() => host.LoadModel(unknownCompartment)));
+        Assert.Empty(Host.DismissingDialogs(() => Run(host, scan)));
+        Assert.Equal(5 / 0.5, scan.CurrentResult[4, 1], 6);
+    }
+
+    [Fact]
     public void TimeCourseScanDrawsOneCurvePerValue()
     {
         MainForm host = Host.Start(SimulationToolAPITests.Data("production_degradation.xml"));

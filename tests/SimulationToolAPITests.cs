@@ -116,7 +116,8 @@ public class SimulationToolAPITests
         graph.GraphPane.AddErrorBar("e", new PointPairList(), Color.Orange);
         using (var legend = new FormLegend(graph))
         {
-            Assert.Equal("Legend", legend.Text);
+            var view = (System.Windows.Forms.ListView)legend.Controls.Find("view", true).Single();
+            Assert.Equal(new[] { "S1", "e" }, view.Items.Cast<System.Windows.Forms.ListViewItem>().Select(item => item.Text));
         }
     }
 }

@@ -77,10 +77,13 @@ namespace SimDriverNET
                     list.Items.Add(new ListViewItem(plugin.Title, plugin.SmallIcon != null ? list.SmallImageList.Images.Count - 1 : -1)
                                    { ToolTipText = plugin.Description, Tag = plugin });
                 }
-                list.SelectedIndexChanged += (s, e) =>
+                EventHandler show = (s, e) =>
                 {
                     if (list.SelectedItems.Count > 0) ShowPlugin((SimDriverUserControl)list.SelectedItems[0].Tag);
                 };
+                list.SelectedIndexChanged += show;
+                // a click shows the plugin also when it is already selected in its list
+                list.Click += show;
                 var page = new TabPage(category.Key);
                 page.Controls.Add(list);
                 _categories.TabPages.Add(page);
@@ -130,6 +133,8 @@ namespace SimDriverNET
         {
             try
             {
+                // read on a new simulator first, so that a model that fails leaves the loaded one as it was
+                new RoadRunner().loadSBML(sbml);
                 _simulator.loadSBML(sbml);
             }
             catch (Exception ex)
@@ -154,7 +159,24 @@ namespace SimDriverNET
 
         public void Run()
         {
-            if (CurrentPlugin != null) CurrentPlugin.RunTask();
+            try
+            {
+                if (CurrentPlugin != null) CurrentPlugin.RunTask();
+            }
+            catch (Exception ex)
+            {
+                ErrorDialog.Show("The plugin could not run", ex.Message, ex);
+            }
+        }
+
+        /// <summary>
+        /// F5 runs the current plugin; Mono does not fire the shortcut of a top-level menu item.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData != Keys.F5) return base.ProcessCmdKey(ref msg, keyData);
+            Run();
+            return true;
         }
 
         public void SaveResult(string fileName)
