@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using com.belmevo.qt.core;
 using com.belmevo.qt.gui;
@@ -63,6 +64,11 @@ public class JarnacLiteQtTests
 		Press(win, 'S', Qt.KeyboardModifier.ControlModifier);
 		Assert.Contains("J2: S1 -> $X1", File.ReadAllText(file));
 		Assert.Contains("<species", File.ReadAllText(Path.ChangeExtension(file, ".xml")));
+
+		// the model saved beside the script is the saved script's, not the last simulated one
+		win.Script.setPlainText(Script.Replace("k1 = 0.5", "k1 = 0.75"));
+		Press(win, 'S', Qt.KeyboardModifier.ControlModifier);
+		Assert.Contains("0.75", File.ReadAllText(Path.ChangeExtension(file, ".xml")));
 	}
 
 	[Fact]
@@ -110,6 +116,40 @@ public class JarnacLiteQtTests
 		}
 	}
 
+	// Waits up to 20 s for the network of layout_render.xml to be on the screen, or gone.
+	static bool NetworkOnScreen(bool shown)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		while ((SpeciesColourOnScreen() >= 0.002) != shown && clock.Elapsed.TotalSeconds < 20)
+			Thread.Sleep(200);
+		return (SpeciesColourOnScreen() >= 0.002) == shown;
+	}
+
+	[Fact]
+	public void RegistrationRunEndsAndACallThatStartsTheModuleShowsItsModel()
+	{
+		Assert.NotNull(TestRegistry.Folder);
+		string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JarnacLiteQt.exe");
+		using (Process register = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -sbwregister") { UseShellExecute = false }))
+		{
+			bool ended = register.WaitForExit(20000);
+			if (!ended)
+				register.Kill();
+			Assert.True(ended && register.ExitCode == 0, "the registration run ends");
+		}
+		try
+		{
+			string sbml = File.ReadAllText(SimulationToolAPITests.Data("layout_render.xml"));
+			Assert.True(Task.Run(() => SBW.HighLevel.Call("JarnacLiteQt", "lite", "doAnalysis", sbml)).Wait(60000), "the call returns");
+			Assert.True(NetworkOnScreen(true));
+		}
+		finally
+		{
+			SBW.HighLevel.StopModule("JarnacLiteQt");
+			Assert.True(NetworkOnScreen(false));
+		}
+	}
+
 	[Fact]
 	public void ProgramOpensItsScriptSkipsMissingFilesAndTakesModelsThroughSBW()
 	{
@@ -130,10 +170,7 @@ public class JarnacLiteQtTests
 				Assert.Equal(0, SpeciesColourOnScreen());
 
 				SBW.HighLevel.Call("JarnacLiteQt", "lite", "doAnalysis", File.ReadAllText(SimulationToolAPITests.Data("layout_render.xml")));
-				clock.Restart();
-				while (SpeciesColourOnScreen() < 0.002 && clock.Elapsed.TotalSeconds < 20)
-					Thread.Sleep(200);
-				Assert.True(SpeciesColourOnScreen() >= 0.002, "the network of the model is on the screen");
+				Assert.True(NetworkOnScreen(true), "the network of the model is on the screen");
 				SBW.HighLevel.StopModule("JarnacLiteQt");
 				Assert.True(program.WaitForExit(10000));
 			}

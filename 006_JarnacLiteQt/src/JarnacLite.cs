@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace JarnacLiteQt
@@ -9,10 +10,13 @@ namespace JarnacLiteQt
 	public class JarnacLite
 	{
 		private readonly MainWindow window;
+		private readonly Control control;
 
 		public JarnacLite(MainWindow window)
 		{
 			this.window = window;
+			// Made here, on the window's thread, before any call can come.
+			control = window.NativeControl;
 		}
 
 		/// <summary>
@@ -20,12 +24,11 @@ namespace JarnacLiteQt
 		/// </summary>
 		public void doAnalysis(string sbml)
 		{
-			// SBW calls arrive on their own thread; the window is changed on the thread that runs it.
-			Control control = window.NativeControl;
-			if (control.InvokeRequired)
-				control.Invoke((Action)(() => window.LoadSBML(sbml)));
-			else
-				window.LoadSBML(sbml);
+			// SBW calls arrive on their own thread, a call that starts the module before its window
+			// is shown; the window is changed on the thread that runs it, once it has shown it.
+			while (!control.IsHandleCreated)
+				Thread.Sleep(10);
+			control.Invoke((Action)(() => window.LoadSBML(sbml)));
 		}
 	}
 }

@@ -110,12 +110,24 @@ namespace JarnacLiteQt
 		}
 
 		/// <summary>
-		/// Writes the script and the SBML model to the files they came from; a script's model goes beside it.
+		/// Writes the script and the SBML model to the files they came from; a script's model, converted
+		/// from the saved script, goes beside it, and none when the script does not convert.
 		/// </summary>
 		public void Save()
 		{
 			if (scriptFile != null)
+			{
 				File.WriteAllText(scriptFile, Script.toPlainText());
+				try
+				{
+					LoadSBML(TModel.ConvertToSBML(Script.toPlainText()));
+				}
+				catch (SBLException e)
+				{
+					ShowMessage("Line " + e.LineNumber + ": " + e.Message);
+					return;
+				}
+			}
 			if (sbmlFile != null && SBML.toPlainText().Length > 0)
 				File.WriteAllText(sbmlFile, SBML.toPlainText());
 			ShowMessage(sbmlFile == null ? "Nothing to save: no file is open." : "Saved.");

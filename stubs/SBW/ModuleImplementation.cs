@@ -50,14 +50,14 @@ namespace SBW
 				Serve(Listen());
 		}
 
-		/// <summary>Records the module; unless -sbwregister, serves calls in the background.</summary>
+		/// <summary>Records the module; with -sbwregister the process then ends, else it serves
+		/// calls in the background.</summary>
 		public void EnableServices(string[] args)
 		{
-			if (Register(args))
-			{
-				TcpListener listener = Listen();
-				new Thread(() => Serve(listener)) { IsBackground = true, Name = "SBW services" }.Start();
-			}
+			if (!Register(args))
+				Environment.Exit(0);
+			TcpListener listener = Listen();
+			new Thread(() => Serve(listener)) { IsBackground = true, Name = "SBW services" }.Start();
 		}
 
 		string RegisteredName
