@@ -108,6 +108,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ANewAccountWritesItsCacheIntoAFolderThatDidNotExist()
+        {
+            string cacheFile = BioModels.CacheFileName;
+            BioModels.CacheFileName = Path.Combine(server.Folder, "new-account", ".local", "share", "biomodelscache.dat");
+            try
+            {
+                Assert.NotNull(BioModels.Instance["BIOMD0000000002"]);
+                BioModels.Instance.Save();
+                Assert.Equal("Jones1999_CalciumOscillation", new BioModels().Cache["BIOMD0000000002"].Name);
+            }
+            finally
+            {
+                BioModels.CacheFileName = cacheFile;
+            }
+        }
+
+        [Fact]
         public void EmptySearchesAndAStoppedServerListNothingAndRegistrationExits()
         {
             using (var form = new MainForm())

@@ -240,6 +240,7 @@ namespace OntologyStorage
                 {
                     serializer.Serialize(stream, Cache);
 
+                    Directory.CreateDirectory(Path.GetDirectoryName(CacheFileName));
                     File.WriteAllBytes(CacheFileName, stream.GetBuffer());
                 }
             }
