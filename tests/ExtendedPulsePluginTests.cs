@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using ExtendedPulsePlugin;
 using SimDriverNET;
@@ -112,6 +113,14 @@ public class ExtendedPulsePluginTests : IDisposable
     }
 
     [Fact]
+    public void PulsesRemovedFromTheListAreRemovedFromTheAnnotation()
+    {
+        var pulses = ListOfPulses.ReadFromSBML(Model(Signals));
+        pulses.Clear();
+        Assert.Empty(ListOfPulses.ReadFromSBML(pulses.AddToModel(Model(Signals))));
+    }
+
+    [Fact]
     public void AnErrorOfARunIsShownAndTheHostStaysOpen()
     {
         PulseControlPlugin plugin;
@@ -204,6 +213,40 @@ public class ExtendedPulsePluginTests : IDisposable
         Assert.Equal(new double[] { 10, 10, 12, 8, 10 }, Values(new SquarePulse("k", 1, 3, 2, 2 * Math.PI, 0), 0.5, 1, 1.5, 2.5, 3.5));
         var custom = new CustomFunctionPulse { StartTime = 1, EndTime = 3, Function = "2*x" };
         Assert.Equal(new double[] { 10, 10, 11, 12, 10 }, Values(custom, 0.5, 1, 2, 3, 3.5));
+    }
+
+    // A step size of 0 is allowed; a window of no length is at its start.
+    [Fact]
+    public void PulsesTakeAStepSizeOfZeroAndAWindowOfNoLength()
+    {
+        Assert.Equal(11, new RampPulse("k", 1, 3, 2).GetValueForTime(2, 0, 10), 9);
+        Assert.Equal(12, new SinePulse("k", 1, 3, 2, Math.PI, 0).GetValueForTime(2, 0, 10), 9);
+        Assert.Equal(12, new SquarePulse("k", 1, 3, 2, 2 * Math.PI, 0).GetValueForTime(1.5, 0, 10), 9);
+        Assert.Equal(11, new CustomFunctionPulse { StartTime = 1, EndTime = 3, Function = "2*x" }.GetValueForTime(2, 0, 10), 9);
+        Assert.Equal(10, new RampPulse("k", 1, 1, 2).GetValueForTime(1, 0.1, 10), 9);
+        Assert.Equal(10, new SquarePulse("k", 1, 1, 2, Math.PI, 0).GetValueForTime(1, 0.1, 10), 9);
+    }
+
+    static T Deserialize<T>(params object[] namesAndValues)
+    {
+        var info = new SerializationInfo(typeof(T), new FormatterConverter());
+        for (int i = 0; i < namesAndValues.Length; i += 2)
+        {
+            info.AddValue((string)namesAndValues[i], namesAndValues[i + 1]);
+        }
+        return (T)typeof(T).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SerializationInfo), typeof(StreamingContext) }, null)
+            .Invoke(new object[] { info, new StreamingContext() });
+    }
+
+    [Fact]
+    public void DeserializedPulsesKeepFractionalAndNegativeValues()
+    {
+        Assert.Equal(-1.5, Deserialize<SinglePulse>("_Height", -1.5).Height);
+        Assert.Equal(2.5, Deserialize<RampPulse>("_Height", 2.5).Height);
+        var sine = Deserialize<SinePulse>("_Amplitude", -2.5, "_AngularFrequency", 3.14, "_Phase", -0.5);
+        Assert.Equal(new[] { -2.5, 3.14, -0.5 }, new[] { sine.Amplitude, sine.AngularFrequency, sine.Phase });
+        var square = Deserialize<SquarePulse>("_Amplitude", 300.5, "_AngularFrequency", 3.14, "_Phase", -1.0);
+        Assert.Equal(new[] { 300.5, 3.14, -1.0 }, new[] { square.Amplitude, square.AngularFrequency, square.Phase });
     }
 
     [Fact]

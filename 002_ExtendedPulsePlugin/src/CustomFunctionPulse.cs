@@ -287,19 +287,18 @@ namespace ExtendedPulsePlugin
             {
                 return initialValue;
             }
-            // index / numberOfPoints reduces to (time - StartTime) / (EndTime - StartTime), so
-            // stepSize cancels. With StartTime 0.1, EndTime 1 and time 0.55 the variable is 0.5. A
-            // zero-length window gives 0/0, which is NaN.
+            // index / numberOfPoints is (time - StartTime) / (EndTime - StartTime). With StartTime
+            // 0.1, EndTime 1 and time 0.55 the variable is 0.5. A zero-length window gives 0.
             var timeLength = EndTime - StartTime;
-            var numberOfPoints = timeLength / stepSize;
-            var index = (time - StartTime) / stepSize;
+            var numberOfPoints = timeLength;
+            var index = time - StartTime;
             // Parses lazily because the Function setter is skipped while _Function keeps its
             // default.
             if (ASTNode == null)
             {
                 ASTNode = libsbml.parseFormula(_Function);
             }
-            return initialValue + EvaluateFunction(index / numberOfPoints);
+            return initialValue + EvaluateFunction(numberOfPoints == 0 ? 0 : index / numberOfPoints);
         }
 
         /// <summary>

@@ -151,9 +151,8 @@ namespace ExtendedPulsePlugin
             if (model == null)
                 return;
 
-            // With no pulses the model annotation is left unchanged, so an old listOfSignals stays
-            // in the model.
-            if (Signals.Count == 0)
+            // With no pulses and no annotation there is no old listOfSignals to remove.
+            if (Signals.Count == 0 && string.IsNullOrEmpty(model.getAnnotationString()))
                 return;
 
             string annotation = model.getAnnotationString();
@@ -192,8 +191,9 @@ namespace ExtendedPulsePlugin
             }
 
             // The node is imported because a node from another XmlDocument cannot be appended
-            // directly.
-            doc.DocumentElement.AppendChild(doc.ImportNode(importDoc.DocumentElement,true));
+            // directly. With no pulses the old list is only removed.
+            if (Signals.Count > 0)
+                doc.DocumentElement.AppendChild(doc.ImportNode(importDoc.DocumentElement,true));
             
             var sb = new StringBuilder();
             XmlWriter writer = XmlWriter.Create(sb, new XmlWriterSettings { Indent = true, OmitXmlDeclaration = true, Encoding = Encoding.UTF8 });

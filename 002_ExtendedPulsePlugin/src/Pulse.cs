@@ -31,14 +31,10 @@ namespace ExtendedPulsePlugin
 
         public double InitialValue { get; set; }
 
-        /// <summary>
-        /// GetByte reads the stored values as bytes, so fractional times cannot round-trip through
-        /// this path.
-        /// </summary>
         protected Pulse(SerializationInfo info, StreamingContext context)
         {
-            StartTime = info.GetByte("StartTime");
-            EndTime = info.GetByte("EndTime");
+            StartTime = info.GetDouble("StartTime");
+            EndTime = info.GetDouble("EndTime");
         }
 
         protected Pulse(string parameter, double startTime, double endTime)

@@ -27,9 +27,7 @@ namespace ExtendedPulsePlugin
         /// 
         protected RampPulse(SerializationInfo info, StreamingContext context)
         {
-            // Read as a byte, so a fractional height is lost and the read fails if the value does
-            // not fit a byte.
-            _Height = info.GetByte("_Height");
+            _Height = info.GetDouble("_Height");
         }
 
         /// <summary>
@@ -178,13 +176,13 @@ namespace ExtendedPulsePlugin
             }
 
             var fullTime = EndTime - StartTime;
-            // The stepSize cancels, leaving the fraction of the window elapsed. Example: StartTime
+            // The fraction of the window elapsed, 0 in a window of no length. Example: StartTime
             // 0, EndTime 10, Height 2, time 5 gives initialValue + 1.
-            double partition = fullTime / stepSize;
-            double x = (time - StartTime) / stepSize;
+            double partition = fullTime;
+            double x = time - StartTime;
             // The value rises linearly from initialValue at StartTime to initialValue + Height at
             // EndTime.
-            return initialValue + Height * (x / partition);
+            return initialValue + Height * (partition == 0 ? 0 : x / partition);
         }
 
         /// <summary>

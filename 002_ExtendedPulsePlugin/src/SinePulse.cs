@@ -58,14 +58,11 @@ namespace ExtendedPulsePlugin
             }
         }
 
-        /// <summary>
-        /// Values are read with GetByte, so fractional settings are truncated on this path.
-        /// </summary>
         protected SinePulse(SerializationInfo info, StreamingContext context)
         {
-            _Amplitude = info.GetByte("_Amplitude");
-            _AngularFrequency = info.GetByte("_AngularFrequency");
-            _Phase = info.GetByte("_Phase");
+            _Amplitude = info.GetDouble("_Amplitude");
+            _AngularFrequency = info.GetDouble("_AngularFrequency");
+            _Phase = info.GetDouble("_Phase");
         }
 
         /// <summary>
@@ -223,12 +220,13 @@ namespace ExtendedPulsePlugin
             {
                 return initialValue;
             }
-            // u = (time - StartTime) / (EndTime - StartTime). With a window of 0 to 2 and time 1,
-            // u is 0.5, and the default settings give sin(1.57), about 1 times Amplitude.
+            // u = (time - StartTime) / (EndTime - StartTime), 0 in a window of no length. With a
+            // window of 0 to 2 and time 1, u is 0.5, and the default settings give sin(1.57),
+            // about 1 times Amplitude.
             var timeLength = EndTime - StartTime;
-            var numberOfPoints = timeLength / stepSize;
-            var index = (time - StartTime) / stepSize;
-            return initialValue + Amplitude * Math.Sin(AngularFrequency * (index / numberOfPoints) + Phase);
+            var numberOfPoints = timeLength;
+            var index = time - StartTime;
+            return initialValue + Amplitude * Math.Sin(AngularFrequency * (numberOfPoints == 0 ? 0 : index / numberOfPoints) + Phase);
         }
 
         public override void InitializeFrom(Dictionary<string, string> dictionary)

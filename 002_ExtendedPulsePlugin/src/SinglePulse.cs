@@ -14,12 +14,9 @@ namespace ExtendedPulsePlugin
     {
         private double _height;
 
-        /// <summary>
-        /// The height is read as a byte, so fractional heights are lost on this path.
-        /// </summary>
         protected SinglePulse(SerializationInfo info, StreamingContext context)
         {
-            this._height = info.GetByte("_Height");
+            this._height = info.GetDouble("_Height");
         }
 
         /// <summary>

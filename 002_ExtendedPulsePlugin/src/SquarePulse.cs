@@ -64,11 +64,9 @@ namespace ExtendedPulsePlugin
         /// 
         protected SquarePulse(SerializationInfo info, StreamingContext context)
         {
-            // The stored values are read back as bytes, so any fraction is lost and the read fails
-            // if the stored value does not fit a byte.
-            _Amplitude = info.GetByte("_Amplitude");
-            _AngularFrequency = info.GetByte("_AngularFrequency");
-            _Phase = info.GetByte("_Phase");
+            _Amplitude = info.GetDouble("_Amplitude");
+            _AngularFrequency = info.GetDouble("_AngularFrequency");
+            _Phase = info.GetDouble("_Phase");
         }
 
         public SquarePulse(double amplitude, double angularFrequency,double phase)
@@ -257,16 +255,16 @@ namespace ExtendedPulsePlugin
                 return initialValue;
             }
 
-            // The stepSize cancels out: x / partition equals (time - StartTime) / (EndTime -
-            // StartTime), the fraction of the window elapsed, 0 at StartTime and 1 at EndTime.
+            // x / partition is (time - StartTime) / (EndTime - StartTime), the fraction of the
+            // window elapsed, 0 at StartTime and 1 at EndTime, and 0 in a window of no length.
             var fullTime = EndTime - StartTime;
-            double partition = fullTime / stepSize;
-            double x = (time - StartTime) / stepSize;
+            double partition = fullTime;
+            double x = time - StartTime;
             // Math.Sign makes the wave jump between initialValue + Amplitude and initialValue -
             // Amplitude, and gives exactly initialValue where the sine is zero. Example:
             // AngularFrequency 3.14 and Phase 0 give about half a sine period over the whole
             // window, so the signal stays at +Amplitude almost to EndTime.
-            return initialValue + Amplitude * Math.Sign(Math.Sin((AngularFrequency * (x/ partition)) + Phase));
+            return initialValue + Amplitude * Math.Sign(Math.Sin((AngularFrequency * (partition == 0 ? 0 : x/ partition)) + Phase));
         }
 
         /// <summary>
