@@ -35,6 +35,8 @@ public class LibSbl2SBMLTests
         Assert.Contains("<times/>", r.MathML);
         Assert.DoesNotContain("<?xml", r.MathML);
         Assert.Equal("J1: $X0 -> S1; k1*X0;", r.ToString());
+        Assert.Equal("k2*A", TReaction.ParseReaction("A -> B; k2*A").rateLaw.expression);
+        Assert.Equal("<divide/>", expressionTree.translateOp((int)code.DIVIDE));
 
         var noRate = TReaction.ParseReaction("A + 2 B => C");
         Assert.True(noRate.IsReversible);
@@ -83,6 +85,7 @@ public class LibSbl2SBMLTests
     [InlineData("J1: A -> B; sin();", 1, "Too few arguments")]
     [InlineData("J1: A -> B;\n pow(A);", 2, "parsing expression")]
     [InlineData("J1: A -> B;\n\n sin(A, B);", 3, "parsing expression")]
+    [InlineData("k = ();", 1, "parsing expression")]
     public void ScriptErrorsRaiseSBLExceptionWithLine(string script, int line, string message)
     {
         var e = Assert.Throws<SBLException>(() => TModel.ConvertToSBML(script));
@@ -131,9 +134,10 @@ public class LibSbl2SBMLTests
         model.reactionObj.getReactionList(TParser.Peek(sc));
         model.reactionObj.getReactionList(TParser.Peek(sc));
 
-        Expression("[J2]", model, out var text, out var v);
+        Assert.Equal("J2", Expression("[J2]", model, out var text, out var v).str);
         Assert.Equal("[1]", text);
         Assert.Throws<SBLException>(() => Expression("[J9]", model, out text, out v));
+        Assert.Throws<SBLException>(() => Expression("[2]", model, out text, out v));
 
         var reactions = model.reactionObj;
         reactions.stoichiometryMatrix = new double[model.variableRoot.Count, reactions.reactionList.Count];

@@ -61,7 +61,7 @@ namespace libSbl2SBML
                 case SysBio.uScanner.code.TIMES:
                     return "<times/>";
                 case SysBio.uScanner.code.DIVIDE:
-                    return "<quotient/>";
+                    return "<divide/>";
                 case SysBio.uScanner.code.POWER:
                     return "<power/>";
                 default:

@@ -104,11 +104,13 @@ namespace libSbl2SBML
 						ifail = errorCode.SyntaxError;
 						return null;
 					}
-					if (fluxNumber < 0 || fluxNumber > model.reactionObj.reactionList.Count)
+					if (fluxNumber < 0 || fluxNumber >= model.reactionObj.reactionList.Count)
 					{
 						ifail = errorCode.SyntaxError;
 						return null;
 					}
+					// The reaction's rate is known only at run time, so like a rate name it has no symbol.
+					eFactor = expressionTree.createIdentiferNode(model.reactionObj.reactionList[fluxNumber].reactionName);
 					algebraicExpression += fluxNumber.ToString();
 					addToken(code.RIGHT_SQBRACKET);
 					sc.nextToken();
@@ -243,7 +245,7 @@ namespace libSbl2SBML
 								{
 									throw new SBLException(string.Format("Unrecognized symbol in expression: {0}", sc.tokenString), sc.lineNumber);
 								}
-								algebraicExpression += sc.tokenString;
+								algebraicExpression += name + "." + sc.tokenString;
 								eFactor = expressionTree.createIdentiferNode(name + "." + sc.tokenString);
 								eFactor.symbol = tempSymbol;
 								sc.nextToken();
@@ -338,6 +340,8 @@ namespace libSbl2SBML
 					addToken(code.LEFT_BRACKET);
 					sc.nextToken();
 					eFactor = expression (out ifail);
+					if (ifail == errorCode.SyntaxError)
+						return null;
 					if (sc.token == code.RIGHT_BRACKET)
 					{
 						addToken(code.RIGHT_BRACKET);

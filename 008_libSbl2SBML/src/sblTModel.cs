@@ -178,7 +178,8 @@ namespace libSbl2SBML
 
         /// <summary>
         /// Accepts a scheme with or without a rate law and pads it so the parser always sees
-        /// "scheme; rate;". With no ';' it appends ";0;", and with exactly one ';' it appends "0;".
+        /// "scheme; rate;". With no ';' it appends ";0;", and with exactly one ';' it appends "0;", or ";"
+        /// when a rate follows it.
         /// For example, "A -&gt; B" becomes "A -&gt; B;0;" and "A -&gt; B;" becomes "A -&gt; B;0;".
         /// Any other failure returns null rather than throwing.
         /// </summary>
@@ -198,10 +199,9 @@ namespace libSbl2SBML
                 {
                     if (p1 != -1)
                     {
-                        // A single ';' means the rate law is missing, so a zero rate is supplied.
-                        // A scheme like "A -> B; k" (one ';' and a rate with no closing ';') also
-                        // lands here and becomes "A -> B; k0;".
-                        safeReactionScheme += "0;";
+                        // A single ';' means the rate law is missing, so a zero rate is supplied;
+                        // a rate with no closing ';', as in "A -> B; k", only gets its ';'.
+                        safeReactionScheme += safeReactionScheme.Substring(p1 + 1).Trim().Length == 0 ? "0;" : ";";
                     }
                     else
                     {
