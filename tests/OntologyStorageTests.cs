@@ -214,6 +214,63 @@ namespace Tests
             Assert.True(IsPng(InformationStorage.GetChebiImageSource("CHEBI:17234")));
         }
 
+        // Callers that find the names not yet fetched each get the whole list.
+        [Fact]
+        public void ConcurrentCallersGetTheWholeListsOfNames()
+        {
+            foreach (var field in new[] { "_OntologyQueryNames", "_KeggDatabases" })
+                typeof(OntologyStorage.OntologyStorage).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            var start = new Barrier(8);
+            var lists = new string[8][];
+            var threads = Enumerable.Range(0, 8).Select(i => new Thread(() =>
+            {
+                start.SignalAndWait();
+                lists[i] = (i % 2 == 0 ? OntologyStorage.OntologyStorage.OntologyQueryNames : OntologyStorage.OntologyStorage.KeggDatabases).ToArray();
+            })).ToList();
+            threads.ForEach(t => t.Start());
+            threads.ForEach(t => t.Join());
+            for (int i = 0; i < 8; i++)
+                Assert.Equal(i % 2 == 0 ? new[] { "GO", "CHEBI" } : new[] { "cpd", "rn", "ec", "path", "go" }, lists[i]);
+        }
+
+        sealed class Completions : SynchronizationContext
+        {
+            public readonly System.Collections.Concurrent.BlockingCollection<Action> Posted = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                Posted.Add(() => callback(state));
+            }
+        }
+
+        [Fact]
+        public void ABackgroundLookupThatFailsCallsNothingBack()
+        {
+            var settings = global::OntologyStorage.Properties.Settings.Default;
+            var saved = settings["OntologyStorage_OntologyQuery_QueryService"];
+            var context = new Completions();
+            SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                settings["OntologyStorage_OntologyQuery_QueryService"] = "http://127.0.0.1:1/stopped";
+                int calls = 0;
+                OntologyStorage.OntologyStorage.Lookup("GO:0019722", "GO", term => calls++);
+                OntologyStorage.OntologyStorage.Lookup("GO:0019722", term => calls++);
+                for (int i = 0; i < 2; i++)
+                {
+                    Action completed;
+                    Assert.True(context.Posted.TryTake(out completed, 30000));
+                    completed();
+                }
+                Assert.Equal(0, calls);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(null);
+                settings["OntologyStorage_OntologyQuery_QueryService"] = saved;
+            }
+        }
+
         [Fact]
         public void UnknownIdsAndAStoppedServerGiveNullOrEmptyResults()
         {

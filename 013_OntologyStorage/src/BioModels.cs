@@ -241,7 +241,7 @@ namespace OntologyStorage
                     serializer.Serialize(stream, Cache);
 
                     Directory.CreateDirectory(Path.GetDirectoryName(CacheFileName));
-                    File.WriteAllBytes(CacheFileName, stream.GetBuffer());
+                    File.WriteAllBytes(CacheFileName, stream.ToArray());
                 }
             }
             catch { }
@@ -268,7 +268,8 @@ namespace OntologyStorage
         {
             try
             {
-                Load(new FileStream(fileName, FileMode.Open));
+                using (var stream = new FileStream(fileName, FileMode.Open))
+                    Load(stream);
             }
             catch { }
         }
@@ -433,7 +434,8 @@ namespace OntologyStorage
 
         public string GetSBML(string id)
         {
-            return this[id].SBML;
+            var model = this[id];
+            return model == null ? null : model.SBML;
         }
 
     }

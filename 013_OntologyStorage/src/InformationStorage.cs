@@ -290,9 +290,9 @@ namespace OntologyStorage
         {
             try
             {
-                WebClient client = new WebClient();
                 string file = Path.Combine(Path.GetTempPath(), "SBO_XML.xml");
-                client.DownloadFile(Settings.Default.SBOExportURL, file);
+                using (WebClient client = new WebClient())
+                    client.DownloadFile(Settings.Default.SBOExportURL, file);
 
                 FillSBOTableFromSnapshot(file);
                 File.Delete(file);

@@ -15,6 +15,7 @@ namespace OntologyStorage
     {
         private static List<string> _OntologyQueryNames;
         private static List<string> _KeggDatabases;
+        private static readonly object _ListLock = new object();
 
         public static List<string> OntologyQueryNames
         {
@@ -22,20 +23,22 @@ namespace OntologyStorage
             {
                 // The list is cached only once it holds entries, so an empty reply from the
                 // service is fetched again on the next access. The count is checked again inside
-                // the lock so that a second caller that got in does not add the names twice.
+                // the lock so that a second caller that got in does not fetch the names twice, and
+                // the list is filled before it is stored, so no caller sees it half filled.
                 if (_OntologyQueryNames==null || _OntologyQueryNames.Count==0)
                 {
-                    _OntologyQueryNames = new List<string>();
-                    lock (_OntologyQueryNames)
+                    lock (_ListLock)
                     {
-                        if (_OntologyQueryNames.Count > 0)
+                        if (_OntologyQueryNames != null && _OntologyQueryNames.Count > 0)
                             return _OntologyQueryNames;
+                        var list = new List<string>();
                         OntologyQuery.QueryService queryService = new OntologyQuery.QueryService();
                         mapItem[] names = queryService.getOntologyNames();
                         foreach (mapItem name in names)
                         {
-                            _OntologyQueryNames.Add((string)name.key);
+                            list.Add((string)name.key);
                         }
+                        _OntologyQueryNames = list;
                     }
                 }
                 return _OntologyQueryNames;
@@ -50,17 +53,18 @@ namespace OntologyStorage
                 // non-empty, and the count is checked again inside the lock.
                 if (_KeggDatabases==null || _KeggDatabases.Count==0)
                 {
-                    _KeggDatabases = new List<string>();
-                    lock (_KeggDatabases)
+                    lock (_ListLock)
                     {
-                        if (_KeggDatabases.Count > 0)
+                        if (_KeggDatabases != null && _KeggDatabases.Count > 0)
                             return _KeggDatabases;
+                        var list = new List<string>();
                         KEGG.KEGG kegg = new KEGG.KEGG();
                         Definition[] dbs = kegg.list_databases();
                         foreach (Definition d in dbs)
                         {
-                            _KeggDatabases.Add(d.entry_id);
+                            list.Add(d.entry_id);
                         }
+                        _KeggDatabases = list;
                     }
                 }
                 return _KeggDatabases;
@@ -611,7 +615,7 @@ namespace OntologyStorage
         /// The search runs on a BackgroundWorker with cacheOnly left at true. The callback runs
         /// from RunWorkerCompleted, which is raised on the synchronization context captured when
         /// RunWorkerAsync is called. The callback is invoked only for a non-null list, so no match
-        /// or an exception in the search produces no call at all.
+        /// or an exception in the search (whose result is then not read) produces no call at all.
         /// </summary>
         public static void Search(string searchTerm, TermListDelegate callback, bool exactMatch)
         {
@@ -626,7 +630,7 @@ namespace OntologyStorage
             });
             backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(delegate(object o, RunWorkerCompletedEventArgs e)
             {
-                object result = e.Result;
+                object result = e.Error == null ? e.Result : null;
                 if (result != null && result is List<OntologyTerm>)
                 {
                     callback.Invoke((List<OntologyTerm>)result);
@@ -658,7 +662,7 @@ namespace OntologyStorage
             });
             backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(delegate(object o, RunWorkerCompletedEventArgs e)
             {
-                object result = e.Result;
+                object result = e.Error == null ? e.Result : null;
                 if (result != null && result is List<OntologyTerm>)
                 {
                     callback.Invoke((List<OntologyTerm>)result);
@@ -1024,7 +1028,7 @@ namespace OntologyStorage
             });
             backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(delegate(object o, RunWorkerCompletedEventArgs e)
             {
-                object result = e.Result;
+                object result = e.Error == null ? e.Result : null;
                 if (result != null && result is OntologyTerm)
                 {
                     callback.Invoke((OntologyTerm)result);
@@ -1116,7 +1120,7 @@ namespace OntologyStorage
             });
             backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(delegate(object o, RunWorkerCompletedEventArgs e)
             {
-                object result = e.Result;
+                object result = e.Error == null ? e.Result : null;
                 if (result != null && result is OntologyTerm)
                 {
                     callback.Invoke((OntologyTerm)result);
