@@ -64,14 +64,16 @@ public class ScanPluginTests : IDisposable
     }
 
     [Fact]
-    public void TimeCourseScanDrawsOneCurvePerValue()
+    public void TimeCourseScanDrawsOneCurvePerValueOverALinearTimeAxis()
     {
         MainForm host = Host.Start(SimulationToolAPITests.Data("production_degradation.xml"));
         ScanControlPlugin scan = StartScan(host, "k1", 1, 2, 1);
+        Host.Field<ControlScanDefinition>(scan, "ctrlFirstParameter").Logarithmic = true;
         scan.CalculateSteadyState = false;
         scan.LoadFinished();
         Run(host, scan);
         var curves = host.Graph.GraphPane.CurveList;
+        Assert.Equal(AxisType.Linear, host.Graph.GraphPane.XAxis.Type);
         Assert.Equal(new[] { "S1 (k1 = 1)", "S1 (k1 = 2)" }, curves.Select(c => c.Label.Text));
         for (int k1 = 1; k1 <= 2; k1++)
         {

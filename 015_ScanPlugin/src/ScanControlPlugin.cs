@@ -787,11 +787,6 @@ namespace ScanPlugin
 
 			Graph.MasterPane.Title.Text = "Scan Result";
 
-			if (result.Operation != null && result.Operation.LogX)
-			{
-				pane.XAxis.Type = result.Operation.LogX ? AxisType.Log : AxisType.Linear;
-			}
-
 			Graph.AxisChange();
 			GraphProvider.UpdateConstraints(Graph);
 			Graph.Refresh();
