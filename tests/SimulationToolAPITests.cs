@@ -120,4 +120,39 @@ public class SimulationToolAPITests
             Assert.Equal(new[] { "S1", "e" }, view.Items.Cast<System.Windows.Forms.ListViewItem>().Select(item => item.Text));
         }
     }
+
+    [Fact]
+    public void GraphAddsAPaneWhenNotClearingAndNamesSeriesListsAfterTheXRow()
+    {
+        var graph = new ZedGraphControl();
+        Util.Graph(graph, new List<double[]> { new double[] { 0, 1 }, new double[] { 1, 2 } }, new List<string> { "time", "S1" }, false);
+        Assert.Equal(2, graph.MasterPane.PaneList.Count);
+        Assert.Equal("S1", graph.MasterPane.PaneList[1].CurveList.Single().Label.Text);
+
+        Util.Graph(graph, new List<List<double>> { new List<double> { 0, 1 }, new List<double> { 1, 2 }, new List<double> { 3, 4 } }, new List<string> { "time", "S1", "S2" });
+        Assert.Equal(new[] { "S1", "S2" }, graph.GraphPane.CurveList.Select(curve => curve.Label.Text));
+    }
+
+    [Fact]
+    public void LatexNumbersUseAPointWhateverTheCulture()
+    {
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            Assert.Contains("(0.5, 1.5)", Util.GenerateTex(new double[,] { { 0.5, 1.5 } }, new List<string> { "time", "S1" }));
+            var pane = new GraphPane();
+            pane.AddCurve("S1", new double[] { 0.5 }, new double[] { 1.5 }, Color.Red);
+            pane.XAxis.Scale.Max = 2.5;
+            var master = new MasterPane();
+            master.PaneList.Add(pane);
+            string tex = Util.GenerateTex(master);
+            Assert.Contains("(0.5, 1.5)", tex);
+            Assert.Contains("xmax=2.5,", tex);
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
 }

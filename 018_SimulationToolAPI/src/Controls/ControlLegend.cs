@@ -71,7 +71,7 @@ namespace SimulationToolAPI.Controls
             Items.Clear ();
 
             // A new image list on each attach, with image indexes that follow the curve order.
-            ImageList images = new ImageList ();
+            ImageList images = new ImageList (components);
             foreach (CurveItem curve in graph.GraphPane.CurveList)
             {
                 Bitmap bm = CreateImage (curve, 32, 32);
@@ -90,6 +90,9 @@ namespace SimulationToolAPI.Controls
                 view.Items.Add (item);
             }
 
+            // The previous list is released here, and the last one with the control.
+            if (view.SmallImageList != null)
+                view.SmallImageList.Dispose ();
             view.SmallImageList = images;
 
             view.ItemChecked += OnViewItemChecked;

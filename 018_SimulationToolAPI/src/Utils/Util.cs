@@ -12,6 +12,7 @@ using SimulationToolAPI.SimControl;
 using System.Windows.Forms;
 using System.Threading;
 using System.ComponentModel;
+using System.Globalization;
 
 
 
@@ -214,14 +215,20 @@ namespace SimulationToolAPI.Utils
             {
                 control.MasterPane.PaneList.Clear();
             }
-            // The pane is always built, but it is only attached to the control when clearPanes is
-            // true. With clearPanes false, the control's panes are left unchanged.
+            // With clearPanes true the new pane is the control's only one; with clearPanes false it
+            // is laid out beside the control's panes.
             var item = GetPaneForData(data, header);
 
             if (clearPanes)
             {
                 // The existing master title is passed back in so that clearing the panes keeps it.
                 SetMasterPane(control, item, control.MasterPane.Title.Text);
+            }
+            else
+            {
+                control.MasterPane.PaneList.Add(item);
+                using (Graphics g = control.CreateGraphics())
+                    control.MasterPane.SetLayout(g, PaneLayout.ForceSquare);
             }
 
             if (refresh)
@@ -259,11 +266,10 @@ namespace SimulationToolAPI.Utils
             graph.MasterPane.PaneList.Clear();
 
             GraphPane pane = NewGraphPane();
-            // Curve i takes header[i], not header[i + 1]. With generated names, the first y series
-            // is therefore labelled "C0", even though it is row 1.
+            // The header names every row, the x row first, so curve i takes header[i + 1].
             for (int i = 0; i < datalists.Length; i++)
             {
-                AddNewCurve(pane, header[i], datalists[i], rotator);
+                AddNewCurve(pane, header[i + 1], datalists[i], rotator);
             }
 
             SetMasterPane(graph, pane, graph.MasterPane.Title.Text);
@@ -399,7 +405,8 @@ namespace SimulationToolAPI.Utils
             control.MasterPane.AxisChange();
             // Reading control.Handle creates the window handle if it does not exist yet, so this
             // must run on the control's UI thread.
-            control.MasterPane.SetLayout(Graphics.FromHwnd(control.Handle), PaneLayout.ForceSquare);
+            using (Graphics g = Graphics.FromHwnd(control.Handle))
+                control.MasterPane.SetLayout(g, PaneLayout.ForceSquare);
         }
 
         public static LineItem AddNewCurve(GraphPane graphPane, string label, PointPairList pointlist, Color nextColor)
@@ -751,9 +758,8 @@ namespace SimulationToolAPI.Utils
 
             //As tradition convention in frequency plot, place on semilog
             myPane.XAxis.Type = AxisType.Log;
-            // Gain gets a log y axis only when it is neither in dB nor paired with Hz. In every
-            // other case the y axis stays linear.
-            if (!(UseDb || UseHz))
+            // Gain gets a log y axis unless it is in dB.
+            if (!UseDb)
             {
                 myPane.YAxis.Type = AxisType.Log;
             }
@@ -794,7 +800,8 @@ namespace SimulationToolAPI.Utils
             masterPane.Border.IsVisible = false;
             masterPane.Margin.All = 5.0f;
             // Layout the GraphPanes using a default Pane Layout
-            using (Graphics g = Graphics.FromImage(new Bitmap((int)masterPane.Rect.Width, (int)masterPane.Rect.Height)))
+            using (var bitmap = new Bitmap((int)masterPane.Rect.Width, (int)masterPane.Rect.Height))
+            using (Graphics g = Graphics.FromImage(bitmap))
                 masterPane.SetLayout(g, PaneLayout.SingleColumn);
         }
 
@@ -925,7 +932,7 @@ namespace SimulationToolAPI.Utils
                 }
                 // The axis limits are copied from the current ZedGraph scale, so the export
                 // matches the on-screen zoom.
-                builder.AppendLine(String.Format("ymin={0},ymax={1},xmin={2},xmax={3},", item.YAxis.Scale.Min, item.YAxis.Scale.Max, item.XAxis.Scale.Min, item.XAxis.Scale.Max));
+                builder.AppendLine(String.Format(CultureInfo.InvariantCulture, "ymin={0},ymax={1},xmin={2},xmax={3},", item.YAxis.Scale.Min, item.YAxis.Scale.Max, item.XAxis.Scale.Min, item.XAxis.Scale.Max));
                 if (!string.IsNullOrEmpty(item.XAxis.Title.Text))
                 {
                     builder.AppendLine(@"xlabel=" + item.XAxis.Title.Text + ", ");
@@ -945,7 +952,7 @@ namespace SimulationToolAPI.Utils
                 {
                     // The colour is named by the curve's index and scaled to the 0..1 range. For
                     // example, R = 128 gives 0.50196.
-                    builder.AppendLine(string.Format(@"\definecolor{{currentcolor{0}}}{{rgb}}{{ {1}, {2}, {3}}}", item.CurveList.IndexOf(curve), curve.Color.R / 255.0, curve.Color.G / 255.0, curve.Color.B / 255.0));
+                    builder.AppendLine(string.Format(CultureInfo.InvariantCulture, @"\definecolor{{currentcolor{0}}}{{rgb}}{{ {1}, {2}, {3}}}", item.CurveList.IndexOf(curve), curve.Color.R / 255.0, curve.Color.G / 255.0, curve.Color.B / 255.0));
                     LineItem line = curve as LineItem;
                     // Curves that are not LineItem only get a colour definition and are not
                     // plotted.
@@ -958,11 +965,11 @@ namespace SimulationToolAPI.Utils
 
                         string lineStyle = GetLineStyle(line);
 
-                        builder.Append(String.Format(@"\addplot[currentcolor{0}, smooth, line width={1}pt,{2}{3}]", item.CurveList.IndexOf(curve), line.Line.Width, lineStyle, mark));
+                        builder.Append(String.Format(CultureInfo.InvariantCulture, @"\addplot[currentcolor{0}, smooth, line width={1}pt,{2}{3}]", item.CurveList.IndexOf(curve), line.Line.Width, lineStyle, mark));
                         builder.AppendLine(@" coordinates {");
                         for (int i = 0; i < curve.NPts; i++)
                         {
-                            builder.AppendLine(String.Format(@"({0}, {1})", curve.Points[i].X, curve.Points[i].Y));
+                            builder.AppendLine(String.Format(CultureInfo.InvariantCulture, @"({0}, {1})", curve.Points[i].X, curve.Points[i].Y));
                         }
                         builder.AppendLine(@"};");
                         // The legend is in math mode, where a bare underscore would be a
@@ -999,7 +1006,7 @@ namespace SimulationToolAPI.Utils
                 builder.AppendLine(@"\addplot coordinates {");
                 for (int j = 0; j < data.GetLength(0); j++)
                 {
-                    builder.AppendLine(String.Format(@"({0}, {1})", data[j, 0], data[j, i]));
+                    builder.AppendLine(String.Format(CultureInfo.InvariantCulture, @"({0}, {1})", data[j, 0], data[j, i]));
                 }
                 builder.AppendLine(@"};");
                 builder.AppendLine(@"\addlegendentry{$" + headers[i].Replace("_", @"\_") + "$}");
