@@ -193,8 +193,9 @@ namespace LibQtHelper.Controls
 			}
 			// ZedGraph needs a Graphics to lay out fonts and scales, so an off-screen bitmap of
 			// the widget size stands in for the screen.
-			Graphics g = System.Drawing.Graphics.FromImage(new Bitmap(w,h));
-			Control.ReSize(g, new RectangleF(0,0,w,h));
+			using (Bitmap bitmap = new Bitmap(w,h))
+			using (Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+				Control.ReSize(g, new RectangleF(0,0,w,h));
 			CurrentImage = ToQImage ();
 		}
 		/// <summary>
@@ -217,8 +218,8 @@ namespace LibQtHelper.Controls
 			System.Drawing.Bitmap bitmap = new Bitmap(w,h);
 			using (bitmap)
 			{
-				Graphics g = System.Drawing.Graphics.FromImage(bitmap);
-				Control.Draw(g);
+				using (Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+					Control.Draw(g);
 
 				using (MemoryStream ms = new MemoryStream())
 				{
