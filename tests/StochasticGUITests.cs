@@ -85,6 +85,16 @@ public class StochasticGUITests : IDisposable
     }
 
     [Fact]
+    public void ASpeciesUncheckedWithoutSelectingItIsLeftOutOfTheRun()
+    {
+        Check("rdoSelectGrid");
+        Host.Field<CheckedListBox>(plugin, "lbSelectionList").SetItemChecked(2, false);
+        host.Run();
+        Assert.Equal(new[] { "time", "A" }, plugin.CurrentHeaders);
+        Assert.Equal(2, plugin.CurrentResult.GetLength(1));
+    }
+
+    [Fact]
     public void PopulationRunsOverlayAverageAndShowErrorBarsWithALegend()
     {
         Text("edtPopulation").Text = "4";

@@ -259,6 +259,8 @@ namespace StochasticGUI
                     initSeed = Convert.ToInt32(edtRandomSeed.Text);
                     // The model SBML is fetched and loaded again on every run.
                     gil.loadSBML(ControlProvider.GetChangedSBML());
+                    // Read from the check boxes now, since checking an entry need not change the selection.
+                    setCurrentSelectionList();
                     gil.setSelectionList(currentSelectionList);
                     gil.setXAxisSelection(cboXAxis.SelectedIndex);
                     // A seed of 0 or below means seeding from the clock. The long tick count is
@@ -304,8 +306,9 @@ namespace StochasticGUI
                             {
                                 setProgressBar(i+1, populationSize);
                                 // Every run after the first reseeds from the clock, so only the
-                                // first curve of an overlay follows the seed the user typed.
-                                gil.setSeed((int)DateTime.Now.Ticks);
+                                // first curve of an overlay follows the seed the user typed; i keeps
+                                // the seeds of runs within one clock tick apart.
+                                gil.setSeed((int)DateTime.Now.Ticks + i);
                                 if(rdoSelectGrid.Checked)
                                     result = gil.simulateOnGrid(startTime, endTime, gridStep);
                                 else
@@ -443,7 +446,7 @@ namespace StochasticGUI
                 if (populationSize > 1)
                 {
                     gil.PopulationProgress +=
-                        ((value) => { backgroundWorker1.ReportProgress(value /populationSize); });
+                        ((value) => { backgroundWorker1.ReportProgress(100 * value / populationSize); });
                     return gil.generateMean(startTime, endTime, gridStep, populationSize);
                 }
                 else
