@@ -71,6 +71,10 @@ public class LibQtSBMLExtensionTests
 
 		// Topmost first: text, species, then the compartment at the bottom.
 		Assert.True(items.IndexOf(text) < items.IndexOf(species) && items.IndexOf(species) < items.IndexOf(compartment));
+
+		string endAnchor = Model().Replace("render:text-anchor=\"middle\"", "render:text-anchor=\"end\"");
+		text = Items(LayoutUtil.LoadGraphicFromLayout(endAnchor)).OfType<QGraphicsTextItem>().Single();
+		Assert.Equal(40 + 80 - text.boundingRect().width(), text.pos().x(), 6);
 	}
 
 	[Fact]

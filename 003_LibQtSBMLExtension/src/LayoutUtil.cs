@@ -614,9 +614,9 @@ namespace LibQtSBMLExtension
                         position.setX(position.x() + ((textGlyph.Bounds.Dimension.Width - dimension.width()) / 2));
                         break;
                     case EmlRenderExtension.Text.TextAnchors.end:
-                        // Moves the text left by its full width from the glyph's x, so the text
-                        // ends at the glyph's left edge.
-                        position.setX(position.x() - dimension.width());
+                        // Right-aligns the text within the glyph width, so it ends at the glyph's
+                        // right edge.
+                        position.setX(position.x() + textGlyph.Bounds.Dimension.Width - dimension.width());
                         break;
                     default:
                         break;
