@@ -472,7 +472,8 @@ public class TokenStream {
                         case '7':
                             {
                                 // Up to three octal digits are read. The third is taken only while
-                                // the value is at most 037, which keeps the result at most 0377.
+                                // the value is at most octal 37 (31), which keeps the result at most
+                                // octal 377.
                                 // So \101 gives 65, but \400 gives char 32 followed by '0'.
                                 int val = c - '0';
                                 c = GetChar();
@@ -480,7 +481,7 @@ public class TokenStream {
                                 {
                                     val = 8 * val + c - '0';
                                     c = GetChar();
-                                    if ('0' <= c && c < '8' && val <= 037)
+                                    if ('0' <= c && c < '8' && val <= 31)
                                     {
                                         // c is 3rd char of octal sequence only
                                         // if the first two digits are
