@@ -243,10 +243,11 @@ namespace libSedMLRunner
                     else
                     {
                         // Edited content is written to a temp file here because this branch loads
-                        // only from a path. The file is not deleted.
+                        // only from a path. The file is deleted once it is loaded.
                         string tempName = System.IO.Path.GetTempFileName();
                         System.IO.File.WriteAllText(tempName, task.Model.ModelContent);
                         libCellMLSimCS.CellMLSim.LoadCellMLFromUrl(tempName);
+                        System.IO.File.Delete(tempName);
                     }
                     try
                     {
