@@ -59,9 +59,9 @@ namespace BioModelsImporter
             }
             catch (Exception )
             {
-                // On any failure the raw markup is URL-encoded before embedding, so its tags
-                // cannot be interpreted as HTML in the page.
-                DisplayHtml("<html><link href=\"http://styles.example/_styles.css\" rel=\"stylesheet\" type=\"text/css\" /><body><h2>Could not render the SBML completely, so here the encoded version</h2><pre>" + HttpUtility.UrlEncode(p) + "</pre></body></html>");
+                // On any failure the raw markup is HTML-encoded before embedding, so its tags
+                // show as text and are not interpreted as HTML in the page.
+                DisplayHtml("<html><link href=\"http://styles.example/_styles.css\" rel=\"stylesheet\" type=\"text/css\" /><body><h2>Could not render the SBML completely, so here the encoded version</h2><pre>" + HttpUtility.HtmlEncode(p) + "</pre></body></html>");
             }
         }
         public void DisplayText(string text)
