@@ -82,14 +82,15 @@
              string filename = string.Empty;
              try
              {
-                 OpenFileDialog dialog = new OpenFileDialog
+                 // The dialog is released when the file is loaded or the dialog cancelled.
+                 using (OpenFileDialog dialog = new OpenFileDialog
                                          {
                                              Title = "Open SED-ML file",
                                              AutoUpgradeEnabled = true,
                                              Filter = "All Supported files|*.xml;*.omex;*.sedx;*.sedml;*.miase|"
                                                     + "SED-ML files|*.sedx;*.omex;*.miase;*.sedml;*.xml|"
                                                     + "All files|*.*"
-                                         };
+                                         })
  
                  // On cancel, the previous file and its model list stay as they were.
                  if(dialog.ShowDialog() == DialogResult.OK)
