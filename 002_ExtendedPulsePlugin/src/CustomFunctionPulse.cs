@@ -287,18 +287,15 @@ namespace ExtendedPulsePlugin
             {
                 return initialValue;
             }
-            // index / numberOfPoints is (time - StartTime) / (EndTime - StartTime). With StartTime
-            // 0.1, EndTime 1 and time 0.55 the variable is 0.5. A zero-length window gives 0.
-            var timeLength = EndTime - StartTime;
-            var numberOfPoints = timeLength;
-            var index = time - StartTime;
             // Parses lazily because the Function setter is skipped while _Function keeps its
             // default.
             if (ASTNode == null)
             {
                 ASTNode = libsbml.parseFormula(_Function);
             }
-            return initialValue + EvaluateFunction(numberOfPoints == 0 ? 0 : index / numberOfPoints);
+            // The variable is the fraction of the window elapsed: with StartTime 0.1, EndTime 1 and
+            // time 0.55 it is 0.5.
+            return initialValue + EvaluateFunction(WindowFraction(time));
         }
 
         /// <summary>

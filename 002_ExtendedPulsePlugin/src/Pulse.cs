@@ -103,6 +103,16 @@ namespace ExtendedPulsePlugin
             return time <= EndTime && time >= StartTime;
         }
 
+        /// <summary>
+        /// The fraction of the window elapsed at the given time: 0 at StartTime, 1 at EndTime, and
+        /// 0 in a window of no length.
+        /// </summary>
+        protected double WindowFraction(double time)
+        {
+            double length = EndTime - StartTime;
+            return length == 0 ? 0 : (time - StartTime) / length;
+        }
+
         public double GetValueForTime(double time, double stepSize)
         {
             return GetValueForTime(time, stepSize, InitialValue);

@@ -175,14 +175,9 @@ namespace ExtendedPulsePlugin
                 return initialValue;
             }
 
-            var fullTime = EndTime - StartTime;
-            // The fraction of the window elapsed, 0 in a window of no length. Example: StartTime
-            // 0, EndTime 10, Height 2, time 5 gives initialValue + 1.
-            double partition = fullTime;
-            double x = time - StartTime;
             // The value rises linearly from initialValue at StartTime to initialValue + Height at
-            // EndTime.
-            return initialValue + Height * (partition == 0 ? 0 : x / partition);
+            // EndTime. Example: StartTime 0, EndTime 10, Height 2, time 5 gives initialValue + 1.
+            return initialValue + Height * WindowFraction(time);
         }
 
         /// <summary>

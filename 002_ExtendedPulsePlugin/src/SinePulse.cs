@@ -220,13 +220,9 @@ namespace ExtendedPulsePlugin
             {
                 return initialValue;
             }
-            // u = (time - StartTime) / (EndTime - StartTime), 0 in a window of no length. With a
-            // window of 0 to 2 and time 1, u is 0.5, and the default settings give sin(1.57),
-            // about 1 times Amplitude.
-            var timeLength = EndTime - StartTime;
-            var numberOfPoints = timeLength;
-            var index = time - StartTime;
-            return initialValue + Amplitude * Math.Sin(AngularFrequency * (numberOfPoints == 0 ? 0 : index / numberOfPoints) + Phase);
+            // u is the fraction of the window elapsed. With a window of 0 to 2 and time 1, u is 0.5,
+            // and the default settings give sin(1.57), about 1 times Amplitude.
+            return initialValue + Amplitude * Math.Sin(AngularFrequency * WindowFraction(time) + Phase);
         }
 
         public override void InitializeFrom(Dictionary<string, string> dictionary)

@@ -255,16 +255,11 @@ namespace ExtendedPulsePlugin
                 return initialValue;
             }
 
-            // x / partition is (time - StartTime) / (EndTime - StartTime), the fraction of the
-            // window elapsed, 0 at StartTime and 1 at EndTime, and 0 in a window of no length.
-            var fullTime = EndTime - StartTime;
-            double partition = fullTime;
-            double x = time - StartTime;
             // Math.Sign makes the wave jump between initialValue + Amplitude and initialValue -
             // Amplitude, and gives exactly initialValue where the sine is zero. Example:
             // AngularFrequency 3.14 and Phase 0 give about half a sine period over the whole
             // window, so the signal stays at +Amplitude almost to EndTime.
-            return initialValue + Amplitude * Math.Sign(Math.Sin((AngularFrequency * (partition == 0 ? 0 : x/ partition)) + Phase));
+            return initialValue + Amplitude * Math.Sign(Math.Sin((AngularFrequency * WindowFraction(time)) + Phase));
         }
 
         /// <summary>
