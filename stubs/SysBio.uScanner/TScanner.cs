@@ -1,5 +1,5 @@
 // Stand-in for the SysBio.uScanner library, which cannot be had: a small scanner for the
-// reaction-script language read by 008_libSbl2SBML, with only the members its callers use.
+// reaction-script language read by libSbl2SBML (008), with only the members its callers use.
 using System;
 using System.Globalization;
 using System.IO;
