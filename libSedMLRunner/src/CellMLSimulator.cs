@@ -180,7 +180,7 @@ namespace libSedMLRunner
             if (task.Ranges.Count == 0)
             {
                 //Neither range nor nested range
-                RunOnce(task as libSedML.RepeatedTask, neededVariables,
+                RunOnce(task, neededVariables,
                                             csim,
                                             numlResult, csim.SelectionList);
                 return numlResult;
@@ -207,7 +207,7 @@ namespace libSedMLRunner
                         change.ApplyNthChange(iterationIndex, task.Ranges, csim);
                     }
 
-                    RunOnce(task as libSedML.RepeatedTask, neededVariables,
+                    RunOnce(task, neededVariables,
                                            csim,
                                            numlResult, csim.SelectionList);
                 }
