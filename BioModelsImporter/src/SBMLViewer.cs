@@ -39,7 +39,6 @@ namespace BioModelsImporter
             else
                 transform.Load(stylesheetReader);
 
-            MemoryStream memoryStream = new MemoryStream();
             MemoryStream StreamSource = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(source));
             
             StringBuilder output = new StringBuilder();
@@ -47,7 +46,6 @@ namespace BioModelsImporter
             XmlReader XmlIN = XmlReader.Create(StreamSource);
             transform.Transform(XmlIN, null, outputStream);
 
-            memoryStream.Position = 0;
             return output.ToString();
         }
         public void DisplayXML(string p)
