@@ -396,12 +396,11 @@ namespace LibQtSBMLExtension
 
             if (oInfo == null) return;
 
-            EmlRenderExtension.Style style = reactionStyle;
-            if (style == null) return;
+            if (reactionStyle == null) return;
 
             // The start head sits at the segment start and points away from the next point along
             // the curve.
-            if (!String.IsNullOrEmpty(style.Group.StartHead))
+            if (!String.IsNullOrEmpty(reactionStyle.Group.StartHead))
             {
 
                 QPointF firstPoint = SBMLExtensionMethods.ToPointQt(segment.Start);
@@ -415,12 +414,12 @@ namespace LibQtSBMLExtension
                     secondPoint = SBMLExtensionMethods.ToPointQt(segment.BasePoint1);
                 }
 
-                EmlRenderExtension.LineEnding ending = oInfo.GetLineEnding(style.Group.StartHead);
-                MapLineEnding(ending, firstPoint, secondPoint, style, group, layout);
+                EmlRenderExtension.LineEnding ending = oInfo.GetLineEnding(reactionStyle.Group.StartHead);
+                MapLineEnding(ending, firstPoint, secondPoint, reactionStyle, group, layout);
             }
 
 
-            if (!String.IsNullOrEmpty(style.Group.EndHead))
+            if (!String.IsNullOrEmpty(reactionStyle.Group.EndHead))
             {
 
                 // The end head sits at the segment end. Its direction comes from the start point,
@@ -434,7 +433,7 @@ namespace LibQtSBMLExtension
                     secondPoint = SBMLExtensionMethods.ToPointQt(segment.BasePoint2);
                 }
 
-                EmlRenderExtension.LineEnding ending = oInfo.GetLineEnding(style.Group.EndHead);
+                EmlRenderExtension.LineEnding ending = oInfo.GetLineEnding(reactionStyle.Group.EndHead);
                 MapLineEnding(ending, firstPoint, secondPoint, reactionStyle, group, layout);
             }
         }
@@ -455,11 +454,7 @@ namespace LibQtSBMLExtension
             // The translation then places that origin on the curve's endpoint.
             RotationalMapping(firstPoint, secondPoint, ending, ref filled, ref outline);
 
-            QRectF newBoundingRect = outline.boundingRect();
-            float tx = (float)firstPoint.x();
-            float ty = (float)firstPoint.y();
-
-            TranslateGraphicsPath(tx, ty, ref filled, ref outline);
+            TranslateGraphicsPath(firstPoint.x(), firstPoint.y(), ref filled, ref outline);
 
             
             // Only the filled geometry becomes a scene item; an ending with an empty fill adds
@@ -522,7 +517,6 @@ namespace LibQtSBMLExtension
         {
             if (ending.EnableRotationalMapping)
             {
-                QRectF bounds = outline.boundingRect();
                 // The direction runs from the second point toward the first, pointing out past the
                 // end of the curve.
                 QPointF endPoint = new QPointF(firstPoint.x() - secondPoint.x(), firstPoint.y() - secondPoint.y());
@@ -641,7 +635,7 @@ namespace LibQtSBMLExtension
             double[] dims = currentLayout.getDimensions();
             // The scale is never below 1. A 200×100 layout in a 400×400 image gives min(400/200,
             // 400/100) = 2. A layout larger than the image gives 1.
-            double scale = Math.Max(Math.Min((double)imageDimensions.width() / Math.Min(dims[0], imageDimensions.width()), (double)imageDimensions.height() / Math.Min(dims[1], imageDimensions.height())), 1);
+            double scale = Math.Max(Math.Min(imageDimensions.width() / Math.Min(dims[0], imageDimensions.width()), imageDimensions.height() / Math.Min(dims[1], imageDimensions.height())), 1);
             // The pixmap starts at the unscaled layout size; the loaded PNG then replaces its
             // contents.
             QPixmap map = new QPixmap(new QSize((int)dims[0], (int)dims[1]));
