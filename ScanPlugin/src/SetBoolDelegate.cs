@@ -3,5 +3,5 @@ namespace ScanPlugin
   /// <summary>
   /// Callback that receives a true/false value.
   /// </summary>
-  public delegate void SetBoolDelegate(bool var);
+  public delegate void SetBoolDelegate(bool value);
 }
