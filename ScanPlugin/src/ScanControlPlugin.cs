@@ -700,9 +700,7 @@ namespace ScanPlugin
 			var options = (ScanArguments) e.Argument;
 
 			// Runs on the worker thread and uses only the captured arguments.
-			var result = ComputeScans.ComputeScan(options);
-
-			e.Result = result;
+			e.Result = ComputeScans.ComputeScan(options);
 		}
 
 		private void Plot1DSteadyStateScan(ScanResult result)
