@@ -152,7 +152,7 @@ namespace StochasticGUI
             try
             {
                 // Percent of max, clamped to 0..100. Value 3 of max 4 gives 75.
-                int progress = (int)((value / (double)max) * 100);
+                int progress = (int)((value / max) * 100);
                 if (progress > 100) progress = 100;
                 if (progress < 0) progress = 0;
                 progBar.Position = progress;
@@ -631,10 +631,10 @@ namespace StochasticGUI
             Matrix h = new Matrix(nBins, 2);
             try
             {
-                double bw = (dMax - dMin) / (double)nBins;
+                double bw = (dMax - dMin) / nBins;
                 for (int i = 1; i < nBins; i++)
                 {
-                    h[i, 1] = dMin + ((double)(i - 1)) * bw;
+                    h[i, 1] = dMin + (i - 1) * bw;
                     h[i, 2] = 0;
                 }
 
