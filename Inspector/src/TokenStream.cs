@@ -227,7 +227,6 @@ public class TokenStream {
             if (isNegative)
                 c = GetChar();
 
-            int nextChar;
             int numberRadix = 10;
 
             // A leading 0 picks the base: "0x" means hex, a further digit means octal, and
@@ -430,7 +429,6 @@ public class TokenStream {
                                 // ordinary input. If it is the closing quote, the string ends.
                                 continue;
                             }
-                            // prepare for replace of stored 'u' sequence 
                             // prepare for replace of stored 'u' sequence 
                             string_buffer_top = escapeStart;
                             c = unicodeEscape;
