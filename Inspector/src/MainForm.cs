@@ -192,8 +192,7 @@ namespace Inspector
 		{
 			try
 			{
-				SBWUtil.ManagementType type = (SBWUtil.ManagementType)form.ManagementType;
-				HighLevel.RegisterModule(form.ModuleName, form.DisplayName, (LowLevel.ModuleManagementType)type, form.CommandLine, form.HelpString);
+				HighLevel.RegisterModule(form.ModuleName, form.DisplayName, (LowLevel.ModuleManagementType)form.ManagementType, form.CommandLine, form.HelpString);
 				resultText.Text = "";
 			}
 			catch (SBWException e)
