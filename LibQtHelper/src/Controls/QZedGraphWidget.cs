@@ -170,7 +170,7 @@ namespace LibQtHelper.Controls
 			LineItem myCurve = new LineItem(label, list, ConvertColor(color), SymbolType.None);
 			myCurve.Line.Width = width;
 			myCurve.Line.IsAntiAlias = true;
-			pane.CurveList.Add((CurveItem)myCurve);
+			pane.CurveList.Add(myCurve);
 		}
 		public void addLine(GraphPane pane, string label, double[] xValues, double[] yValues, QColor color, float width)
 		{
