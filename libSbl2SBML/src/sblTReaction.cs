@@ -218,8 +218,7 @@ namespace libSbl2SBML
                   // before the first ';'. That retry goes through the padding branch again and
                   // gets a zero rate law. A scheme with zero or one ';' is not retried.
                   if (p1 != -1 && p1 != p2) {
-                    var r = ParseReaction( safeReactionScheme.Substring(0, p1 )  );
-                    return r;
+                    return ParseReaction( safeReactionScheme.Substring(0, p1 )  );
                   }
                 }
                 catch { }
@@ -340,7 +339,7 @@ namespace libSbl2SBML
             res = new string[ Count ];
             for (var j = 0; j < this.Count; j++)
             {
-                res[ j ] = ((TReaction)this[ j ]).reactionName;
+                res[ j ] = this[ j ].reactionName;
             }
             return res;
         }
