@@ -497,7 +497,7 @@ namespace libSbl2SBML
 		/// </summary>
 		private expressionNodeType expression (out errorCode ifail)
 		{
-			code			andOr;
+			code			relationalOp;
 			expressionNodeType	eNode;
 			expressionNodeType	eTerm;
 			expressionNodeType	eSimpleExp;
@@ -511,13 +511,13 @@ namespace libSbl2SBML
 				|| sc.token == code.GREATERTHANEQUAL || sc.token == code.NOTEQUAL
 				|| sc.token == code.EQUAL)
 			{
-				andOr = sc.token;
+				relationalOp = sc.token;
 				addToken(sc.token);
 				sc.nextToken();
 				eTerm = simpleExpression (out ifail);
 				if (ifail == errorCode.SyntaxError)
 					return null;
-				eNode = expressionTree.createOpNode (andOr);
+				eNode = expressionTree.createOpNode (relationalOp);
 				eNode.left = eSimpleExp;
 				eNode.right = eTerm;
 				ifail = errorCode.OK;
