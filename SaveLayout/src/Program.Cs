@@ -291,9 +291,9 @@ namespace SaveLayout
 
 
                         float red = (1f);
-                        float red_width = (float)(width * red / s.Width);
-                        float red_height = (float)(height * red / s.Height);
-                        float zoomFactor = (float)Math.Min(red_width, red_height);
+                        float red_width = width * red / s.Width;
+                        float red_height = height * red / s.Height;
+                        float zoomFactor = Math.Min(red_width, red_height);
                         n.Scale = zoomFactor * 0.9f;
 
 
