@@ -273,12 +273,12 @@ namespace SaveLayout
                         if (alias != -1)
                         {
                             int nodes = 0;
-                            int magic = 0;
+                            int createdNodes = 0;
                             a = DateTime.Now.Ticks;
-                            n.CreateAlias(alias, ref nodes, ref magic);
+                            n.CreateAlias(alias, ref nodes, ref createdNodes);
                             time = TimeSpan.FromTicks(DateTime.Now.Ticks - a);
                             a = DateTime.Now.Ticks;
-                            Console.WriteLine(time.Hours.ToString("d2") + ":" + time.Minutes.ToString("d2") + ":" + time.Seconds.ToString("d2") + ":" + time.Milliseconds.ToString("d3") + " Created Aliases for nodes with degree >=" + alias + ".\r\n\t     " + "Aliased " + nodes + " nodes, Created " + magic + " new nodes...");
+                            Console.WriteLine(time.Hours.ToString("d2") + ":" + time.Minutes.ToString("d2") + ":" + time.Seconds.ToString("d2") + ":" + time.Milliseconds.ToString("d3") + " Created Aliases for nodes with degree >=" + alias + ".\r\n\t     " + "Aliased " + nodes + " nodes, Created " + createdNodes + " new nodes...");
                         }
 
                         n.DoLayout(gravityFactor, edgeLength, magnetism, boundary, grid, sourceSink, emptySet, emptySets);
