@@ -15,7 +15,7 @@ namespace OntologyStorage.KEGG {
             add {
                 // This snapshot of the field is only a guess. The CompareExchange below stores the
                 // new list only if the field still holds this exact instance.
-                get_reactions_by_compoundCompletedEventHandler current = this.cn;
+                get_reactions_by_compoundCompletedEventHandler current = this.get_reactions_by_compoundCompletedField;
                 get_reactions_by_compoundCompletedEventHandler previous;
                 // Each pass rebuilds the combined list from the newest value seen. Say threads T1
                 // and T2 both read null and try to add A and B. T1 stores A. T2's exchange then
@@ -26,7 +26,7 @@ namespace OntologyStorage.KEGG {
                     // holding the old list keep a stable copy. Combine(null, value) yields value
                     // itself. Combine(previous, null) yields previous unchanged, so the loop ends
                     // after one pass.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cn, ((get_reactions_by_compoundCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_reactions_by_compoundCompletedField, ((get_reactions_by_compoundCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             // Removal uses the same retry loop as add, so a concurrent add or remove is never
@@ -34,7 +34,7 @@ namespace OntologyStorage.KEGG {
             remove {
                 // The read needs no lock or volatile access. A stale value only costs one extra
                 // pass, because the exchange compares against it.
-                get_reactions_by_compoundCompletedEventHandler current = this.cn;
+                get_reactions_by_compoundCompletedEventHandler current = this.get_reactions_by_compoundCompletedField;
                 get_reactions_by_compoundCompletedEventHandler previous;
                 // The loop ends only when the exchange returned the same instance it was given as
                 // the comparand. That means the write took effect.
@@ -44,7 +44,7 @@ namespace OntologyStorage.KEGG {
                     // value was never added, it returns previous itself, so the exchange writes
                     // back the same reference and the loop stops. If the removed handler was the
                     // only one, the result is null and the event has no subscribers.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cn, ((get_reactions_by_compoundCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_reactions_by_compoundCompletedField, ((get_reactions_by_compoundCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -54,7 +54,7 @@ namespace OntologyStorage.KEGG {
             // Same lock-free add as the event above. Only the delegate type and the field differ,
             // so each event keeps its own independent list.
             add {
-                get_enzymes_by_glycanCompletedEventHandler current = this.co;
+                get_enzymes_by_glycanCompletedEventHandler current = this.get_enzymes_by_glycanCompletedField;
                 get_enzymes_by_glycanCompletedEventHandler previous;
                 // The loop condition compares references through object casts. Delegate's ==
                 // operator compares invocation lists by content. A failed exchange that returned
@@ -62,20 +62,20 @@ namespace OntologyStorage.KEGG {
                 // handler.
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.co, ((get_enzymes_by_glycanCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_enzymes_by_glycanCompletedField, ((get_enzymes_by_glycanCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             // Removing a handler that was added twice takes out only one copy. It has to be
             // removed once per add.
             remove {
-                get_enzymes_by_glycanCompletedEventHandler current = this.co;
+                get_enzymes_by_glycanCompletedEventHandler current = this.get_enzymes_by_glycanCompletedField;
                 get_enzymes_by_glycanCompletedEventHandler previous;
                 do {
                     previous = current;
                     // A handler is found by the same target and method, not by the same delegate
                     // instance. A new delegate built from the same method therefore removes an
                     // earlier subscription.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.co, ((get_enzymes_by_glycanCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_enzymes_by_glycanCompletedField, ((get_enzymes_by_glycanCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -85,24 +85,24 @@ namespace OntologyStorage.KEGG {
             // Adding the same handler twice is allowed. It then runs twice per completion, in the
             // order it was added.
             add {
-                get_enzymes_by_compoundCompletedEventHandler current = this.cp;
+                get_enzymes_by_compoundCompletedEventHandler current = this.get_enzymes_by_compoundCompletedField;
                 get_enzymes_by_compoundCompletedEventHandler previous;
                 do {
                     previous = current;
                     // The cast back to the specific handler type is needed because Combine returns
                     // System.Delegate. Combine throws if the runtime types differ, which cannot
                     // happen here since both operands share this type.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cp, ((get_enzymes_by_compoundCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_enzymes_by_compoundCompletedField, ((get_enzymes_by_compoundCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_enzymes_by_compoundCompletedEventHandler current = this.cp;
+                get_enzymes_by_compoundCompletedEventHandler current = this.get_enzymes_by_compoundCompletedField;
                 get_enzymes_by_compoundCompletedEventHandler previous;
                 do {
                     previous = current;
                     // Under contention the remove may run more than once. It is recomputed from
                     // the fresh value each time, so it never removes from an outdated list.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cp, ((get_enzymes_by_compoundCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_enzymes_by_compoundCompletedField, ((get_enzymes_by_compoundCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -112,23 +112,23 @@ namespace OntologyStorage.KEGG {
             // Subscribers are kept per event, so completing one kind of query notifies only the
             // handlers of its own event.
             add {
-                get_pathways_by_compoundsCompletedEventHandler current = this.cq;
+                get_pathways_by_compoundsCompletedEventHandler current = this.get_pathways_by_compoundsCompletedField;
                 get_pathways_by_compoundsCompletedEventHandler previous;
                 do {
                     previous = current;
                     // The exchange is atomic on the reference field. Readers see either the whole
                     // old list or the whole new list, never a half-built one.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cq, ((get_pathways_by_compoundsCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_pathways_by_compoundsCompletedField, ((get_pathways_by_compoundsCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_pathways_by_compoundsCompletedEventHandler current = this.cq;
+                get_pathways_by_compoundsCompletedEventHandler current = this.get_pathways_by_compoundsCompletedField;
                 get_pathways_by_compoundsCompletedEventHandler previous;
                 do {
                     previous = current;
                     // A null value passed to remove leaves the list unchanged and ends after one
                     // pass.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cq, ((get_pathways_by_compoundsCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_pathways_by_compoundsCompletedField, ((get_pathways_by_compoundsCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -138,21 +138,21 @@ namespace OntologyStorage.KEGG {
             // The pattern matches the other events. Any change to the retry logic has to be
             // repeated in every accessor to keep them consistent.
             add {
-                get_pathways_by_glycansCompletedEventHandler current = this.cr;
+                get_pathways_by_glycansCompletedEventHandler current = this.get_pathways_by_glycansCompletedField;
                 get_pathways_by_glycansCompletedEventHandler previous;
                 do {
                     previous = current;
                     // Because the stored list is immutable, a thread that copied the field before
                     // this write still invokes the old set of handlers.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cr, ((get_pathways_by_glycansCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_pathways_by_glycansCompletedField, ((get_pathways_by_glycansCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_pathways_by_glycansCompletedEventHandler current = this.cr;
+                get_pathways_by_glycansCompletedEventHandler current = this.get_pathways_by_glycansCompletedField;
                 get_pathways_by_glycansCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cr, ((get_pathways_by_glycansCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_pathways_by_glycansCompletedField, ((get_pathways_by_glycansCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -162,21 +162,21 @@ namespace OntologyStorage.KEGG {
             // Adding and removing may run on different threads at once, for example while a
             // completion from a background call is being raised.
             add {
-                get_compounds_by_pathwayCompletedEventHandler current = this.cs;
+                get_compounds_by_pathwayCompletedEventHandler current = this.get_compounds_by_pathwayCompletedField;
                 get_compounds_by_pathwayCompletedEventHandler previous;
                 do {
                     previous = current;
                     // No allocation is shared between retries. A lost race just discards the
                     // combined list it built.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cs, ((get_compounds_by_pathwayCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_compounds_by_pathwayCompletedField, ((get_compounds_by_pathwayCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_compounds_by_pathwayCompletedEventHandler current = this.cs;
+                get_compounds_by_pathwayCompletedEventHandler current = this.get_compounds_by_pathwayCompletedField;
                 get_compounds_by_pathwayCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cs, ((get_compounds_by_pathwayCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_compounds_by_pathwayCompletedField, ((get_compounds_by_pathwayCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -186,21 +186,21 @@ namespace OntologyStorage.KEGG {
             // The add accessor leaves the field non-null unless both the earlier list and value
             // are null.
             add {
-                get_glycans_by_pathwayCompletedEventHandler current = this.ct;
+                get_glycans_by_pathwayCompletedEventHandler current = this.get_glycans_by_pathwayCompletedField;
                 get_glycans_by_pathwayCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.ct, ((get_glycans_by_pathwayCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_glycans_by_pathwayCompletedField, ((get_glycans_by_pathwayCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_glycans_by_pathwayCompletedEventHandler current = this.ct;
+                get_glycans_by_pathwayCompletedEventHandler current = this.get_glycans_by_pathwayCompletedField;
                 get_glycans_by_pathwayCompletedEventHandler previous;
                 do {
                     previous = current;
                     // After the last handler is removed the field returns to null. Code that
                     // raises the event has to allow for a null field.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.ct, ((get_glycans_by_pathwayCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_glycans_by_pathwayCompletedField, ((get_glycans_by_pathwayCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -210,19 +210,19 @@ namespace OntologyStorage.KEGG {
             // Handlers are kept in subscription order. Combine appends value after the handlers
             // already present.
             add {
-                get_compounds_by_reactionCompletedEventHandler current = this.cu;
+                get_compounds_by_reactionCompletedEventHandler current = this.get_compounds_by_reactionCompletedField;
                 get_compounds_by_reactionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cu, ((get_compounds_by_reactionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_compounds_by_reactionCompletedField, ((get_compounds_by_reactionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_compounds_by_reactionCompletedEventHandler current = this.cu;
+                get_compounds_by_reactionCompletedEventHandler current = this.get_compounds_by_reactionCompletedField;
                 get_compounds_by_reactionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cu, ((get_compounds_by_reactionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_compounds_by_reactionCompletedField, ((get_compounds_by_reactionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -232,19 +232,19 @@ namespace OntologyStorage.KEGG {
             // Adding and then removing the same handler leaves the list equal in content to
             // before, though it may be a different instance.
             add {
-                get_glycans_by_reactionCompletedEventHandler current = this.cv;
+                get_glycans_by_reactionCompletedEventHandler current = this.get_glycans_by_reactionCompletedField;
                 get_glycans_by_reactionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cv, ((get_glycans_by_reactionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_glycans_by_reactionCompletedField, ((get_glycans_by_reactionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_glycans_by_reactionCompletedEventHandler current = this.cv;
+                get_glycans_by_reactionCompletedEventHandler current = this.get_glycans_by_reactionCompletedField;
                 get_glycans_by_reactionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cv, ((get_glycans_by_reactionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_glycans_by_reactionCompletedField, ((get_glycans_by_reactionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -254,19 +254,19 @@ namespace OntologyStorage.KEGG {
             // Contention only costs retries. No thread blocks, and every failed exchange means
             // some other thread's update succeeded.
             add {
-                get_compounds_by_enzymeCompletedEventHandler current = this.cw;
+                get_compounds_by_enzymeCompletedEventHandler current = this.get_compounds_by_enzymeCompletedField;
                 get_compounds_by_enzymeCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cw, ((get_compounds_by_enzymeCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_compounds_by_enzymeCompletedField, ((get_compounds_by_enzymeCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_compounds_by_enzymeCompletedEventHandler current = this.cw;
+                get_compounds_by_enzymeCompletedEventHandler current = this.get_compounds_by_enzymeCompletedField;
                 get_compounds_by_enzymeCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cw, ((get_compounds_by_enzymeCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_compounds_by_enzymeCompletedField, ((get_compounds_by_enzymeCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -276,19 +276,19 @@ namespace OntologyStorage.KEGG {
             // The add and remove accessors must both use CompareExchange on the same field. A
             // plain assignment in either one would undo the other's atomicity.
             add {
-                get_glycans_by_enzymeCompletedEventHandler current = this.cx;
+                get_glycans_by_enzymeCompletedEventHandler current = this.get_glycans_by_enzymeCompletedField;
                 get_glycans_by_enzymeCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cx, ((get_glycans_by_enzymeCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_glycans_by_enzymeCompletedField, ((get_glycans_by_enzymeCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_glycans_by_enzymeCompletedEventHandler current = this.cx;
+                get_glycans_by_enzymeCompletedEventHandler current = this.get_glycans_by_enzymeCompletedField;
                 get_glycans_by_enzymeCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cx, ((get_glycans_by_enzymeCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_glycans_by_enzymeCompletedField, ((get_glycans_by_enzymeCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -297,19 +297,19 @@ namespace OntologyStorage.KEGG {
         public event convert_mol_to_kcfCompletedEventHandler convert_mol_to_kcfCompleted {
             // Same retry loop. The field here is separate from every other event's field.
             add {
-                convert_mol_to_kcfCompletedEventHandler current = this.cy;
+                convert_mol_to_kcfCompletedEventHandler current = this.convert_mol_to_kcfCompletedField;
                 convert_mol_to_kcfCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cy, ((convert_mol_to_kcfCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.convert_mol_to_kcfCompletedField, ((convert_mol_to_kcfCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                convert_mol_to_kcfCompletedEventHandler current = this.cy;
+                convert_mol_to_kcfCompletedEventHandler current = this.convert_mol_to_kcfCompletedField;
                 convert_mol_to_kcfCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cy, ((convert_mol_to_kcfCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.convert_mol_to_kcfCompletedField, ((convert_mol_to_kcfCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -319,19 +319,19 @@ namespace OntologyStorage.KEGG {
             // Equal handlers added from several threads are each kept once per add, with no
             // de-duplication.
             add {
-                get_kos_by_pathwayCompletedEventHandler current = this.cz;
+                get_kos_by_pathwayCompletedEventHandler current = this.get_kos_by_pathwayCompletedField;
                 get_kos_by_pathwayCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cz, ((get_kos_by_pathwayCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_kos_by_pathwayCompletedField, ((get_kos_by_pathwayCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_kos_by_pathwayCompletedEventHandler current = this.cz;
+                get_kos_by_pathwayCompletedEventHandler current = this.get_kos_by_pathwayCompletedField;
                 get_kos_by_pathwayCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cz, ((get_kos_by_pathwayCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_kos_by_pathwayCompletedField, ((get_kos_by_pathwayCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -341,19 +341,19 @@ namespace OntologyStorage.KEGG {
             // The loop is unbounded but only repeats while other threads keep changing this same
             // field.
             add {
-                get_pathways_by_kosCompletedEventHandler current = this.da;
+                get_pathways_by_kosCompletedEventHandler current = this.get_pathways_by_kosCompletedField;
                 get_pathways_by_kosCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.da, ((get_pathways_by_kosCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_pathways_by_kosCompletedField, ((get_pathways_by_kosCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_pathways_by_kosCompletedEventHandler current = this.da;
+                get_pathways_by_kosCompletedEventHandler current = this.get_pathways_by_kosCompletedField;
                 get_pathways_by_kosCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.da, ((get_pathways_by_kosCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_pathways_by_kosCompletedField, ((get_pathways_by_kosCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -362,19 +362,19 @@ namespace OntologyStorage.KEGG {
         public event search_compounds_by_nameCompletedEventHandler search_compounds_by_nameCompleted {
             // Subscribing works the same way for the search events as for the get events above.
             add {
-                search_compounds_by_nameCompletedEventHandler current = this.dc;
+                search_compounds_by_nameCompletedEventHandler current = this.search_compounds_by_nameCompletedField;
                 search_compounds_by_nameCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dc, ((search_compounds_by_nameCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_compounds_by_nameCompletedField, ((search_compounds_by_nameCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_compounds_by_nameCompletedEventHandler current = this.dc;
+                search_compounds_by_nameCompletedEventHandler current = this.search_compounds_by_nameCompletedField;
                 search_compounds_by_nameCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dc, ((search_compounds_by_nameCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_compounds_by_nameCompletedField, ((search_compounds_by_nameCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -384,19 +384,19 @@ namespace OntologyStorage.KEGG {
             // The snapshot, combine and exchange steps must stay in this order. Combining after
             // the exchange would store a list built from a stale value.
             add {
-                search_glycans_by_nameCompletedEventHandler current = this.dd;
+                search_glycans_by_nameCompletedEventHandler current = this.search_glycans_by_nameCompletedField;
                 search_glycans_by_nameCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dd, ((search_glycans_by_nameCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_glycans_by_nameCompletedField, ((search_glycans_by_nameCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_glycans_by_nameCompletedEventHandler current = this.dd;
+                search_glycans_by_nameCompletedEventHandler current = this.search_glycans_by_nameCompletedField;
                 search_glycans_by_nameCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dd, ((search_glycans_by_nameCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_glycans_by_nameCompletedField, ((search_glycans_by_nameCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -405,19 +405,19 @@ namespace OntologyStorage.KEGG {
         public event search_compounds_by_compositionCompletedEventHandler search_compounds_by_compositionCompleted {
             // One pass is enough when there is no concurrent change to the field.
             add {
-                search_compounds_by_compositionCompletedEventHandler current = this.de;
+                search_compounds_by_compositionCompletedEventHandler current = this.search_compounds_by_compositionCompletedField;
                 search_compounds_by_compositionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.de, ((search_compounds_by_compositionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_compounds_by_compositionCompletedField, ((search_compounds_by_compositionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_compounds_by_compositionCompletedEventHandler current = this.de;
+                search_compounds_by_compositionCompletedEventHandler current = this.search_compounds_by_compositionCompletedField;
                 search_compounds_by_compositionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.de, ((search_compounds_by_compositionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_compounds_by_compositionCompletedField, ((search_compounds_by_compositionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -426,19 +426,19 @@ namespace OntologyStorage.KEGG {
         public event search_compounds_by_massCompletedEventHandler search_compounds_by_massCompleted {
             // Same as the other adds. Value may be null, which leaves the list unchanged.
             add {
-                search_compounds_by_massCompletedEventHandler current = this.df;
+                search_compounds_by_massCompletedEventHandler current = this.search_compounds_by_massCompletedField;
                 search_compounds_by_massCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.df, ((search_compounds_by_massCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_compounds_by_massCompletedField, ((search_compounds_by_massCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_compounds_by_massCompletedEventHandler current = this.df;
+                search_compounds_by_massCompletedEventHandler current = this.search_compounds_by_massCompletedField;
                 search_compounds_by_massCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.df, ((search_compounds_by_massCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_compounds_by_massCompletedField, ((search_compounds_by_massCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -447,19 +447,19 @@ namespace OntologyStorage.KEGG {
         public event search_glycans_by_massCompletedEventHandler search_glycans_by_massCompleted {
             // Same lock-free add pattern.
             add {
-                search_glycans_by_massCompletedEventHandler current = this.dg;
+                search_glycans_by_massCompletedEventHandler current = this.search_glycans_by_massCompletedField;
                 search_glycans_by_massCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dg, ((search_glycans_by_massCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_glycans_by_massCompletedField, ((search_glycans_by_massCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_glycans_by_massCompletedEventHandler current = this.dg;
+                search_glycans_by_massCompletedEventHandler current = this.search_glycans_by_massCompletedField;
                 search_glycans_by_massCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dg, ((search_glycans_by_massCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_glycans_by_massCompletedField, ((search_glycans_by_massCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -468,19 +468,19 @@ namespace OntologyStorage.KEGG {
         public event search_glycans_by_compositionCompletedEventHandler search_glycans_by_compositionCompleted {
             // Same lock-free add pattern.
             add {
-                search_glycans_by_compositionCompletedEventHandler current = this.dh;
+                search_glycans_by_compositionCompletedEventHandler current = this.search_glycans_by_compositionCompletedField;
                 search_glycans_by_compositionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dh, ((search_glycans_by_compositionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_glycans_by_compositionCompletedField, ((search_glycans_by_compositionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_glycans_by_compositionCompletedEventHandler current = this.dh;
+                search_glycans_by_compositionCompletedEventHandler current = this.search_glycans_by_compositionCompletedField;
                 search_glycans_by_compositionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dh, ((search_glycans_by_compositionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_glycans_by_compositionCompletedField, ((search_glycans_by_compositionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -489,19 +489,19 @@ namespace OntologyStorage.KEGG {
         public event search_compounds_by_subcompCompletedEventHandler search_compounds_by_subcompCompleted {
             // Same lock-free add pattern.
             add {
-                search_compounds_by_subcompCompletedEventHandler current = this.di;
+                search_compounds_by_subcompCompletedEventHandler current = this.search_compounds_by_subcompCompletedField;
                 search_compounds_by_subcompCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.di, ((search_compounds_by_subcompCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_compounds_by_subcompCompletedField, ((search_compounds_by_subcompCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_compounds_by_subcompCompletedEventHandler current = this.di;
+                search_compounds_by_subcompCompletedEventHandler current = this.search_compounds_by_subcompCompletedField;
                 search_compounds_by_subcompCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.di, ((search_compounds_by_subcompCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_compounds_by_subcompCompletedField, ((search_compounds_by_subcompCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -510,19 +510,19 @@ namespace OntologyStorage.KEGG {
         public event search_glycans_by_kcamCompletedEventHandler search_glycans_by_kcamCompleted {
             // Same lock-free add pattern.
             add {
-                search_glycans_by_kcamCompletedEventHandler current = this.dj;
+                search_glycans_by_kcamCompletedEventHandler current = this.search_glycans_by_kcamCompletedField;
                 search_glycans_by_kcamCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dj, ((search_glycans_by_kcamCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_glycans_by_kcamCompletedField, ((search_glycans_by_kcamCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_glycans_by_kcamCompletedEventHandler current = this.dj;
+                search_glycans_by_kcamCompletedEventHandler current = this.search_glycans_by_kcamCompletedField;
                 search_glycans_by_kcamCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dj, ((search_glycans_by_kcamCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_glycans_by_kcamCompletedField, ((search_glycans_by_kcamCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -531,19 +531,19 @@ namespace OntologyStorage.KEGG {
         public event get_linkdb_between_databasesCompletedEventHandler get_linkdb_between_databasesCompleted {
             // Same lock-free add pattern.
             add {
-                get_linkdb_between_databasesCompletedEventHandler current = this.dk;
+                get_linkdb_between_databasesCompletedEventHandler current = this.get_linkdb_between_databasesCompletedField;
                 get_linkdb_between_databasesCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dk, ((get_linkdb_between_databasesCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_linkdb_between_databasesCompletedField, ((get_linkdb_between_databasesCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                get_linkdb_between_databasesCompletedEventHandler current = this.dk;
+                get_linkdb_between_databasesCompletedEventHandler current = this.get_linkdb_between_databasesCompletedField;
                 get_linkdb_between_databasesCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dk, ((get_linkdb_between_databasesCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.get_linkdb_between_databasesCompletedField, ((get_linkdb_between_databasesCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -552,19 +552,19 @@ namespace OntologyStorage.KEGG {
         public event search_drugs_by_nameCompletedEventHandler search_drugs_by_nameCompleted {
             // Same lock-free add pattern, used for the drug search events as well.
             add {
-                search_drugs_by_nameCompletedEventHandler current = this.dl;
+                search_drugs_by_nameCompletedEventHandler current = this.search_drugs_by_nameCompletedField;
                 search_drugs_by_nameCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dl, ((search_drugs_by_nameCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_drugs_by_nameCompletedField, ((search_drugs_by_nameCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_drugs_by_nameCompletedEventHandler current = this.dl;
+                search_drugs_by_nameCompletedEventHandler current = this.search_drugs_by_nameCompletedField;
                 search_drugs_by_nameCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dl, ((search_drugs_by_nameCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_drugs_by_nameCompletedField, ((search_drugs_by_nameCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -573,19 +573,19 @@ namespace OntologyStorage.KEGG {
         public event search_drugs_by_compositionCompletedEventHandler search_drugs_by_compositionCompleted {
             // Same lock-free add pattern.
             add {
-                search_drugs_by_compositionCompletedEventHandler current = this.dm;
+                search_drugs_by_compositionCompletedEventHandler current = this.search_drugs_by_compositionCompletedField;
                 search_drugs_by_compositionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dm, ((search_drugs_by_compositionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_drugs_by_compositionCompletedField, ((search_drugs_by_compositionCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             remove {
-                search_drugs_by_compositionCompletedEventHandler current = this.dm;
+                search_drugs_by_compositionCompletedEventHandler current = this.search_drugs_by_compositionCompletedField;
                 search_drugs_by_compositionCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dm, ((search_drugs_by_compositionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_drugs_by_compositionCompletedField, ((search_drugs_by_compositionCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }
@@ -594,21 +594,21 @@ namespace OntologyStorage.KEGG {
         public event search_drugs_by_massCompletedEventHandler search_drugs_by_massCompleted {
             // Same lock-free add pattern. It applies to the last event here as well.
             add {
-                search_drugs_by_massCompletedEventHandler current = this.dn;
+                search_drugs_by_massCompletedEventHandler current = this.search_drugs_by_massCompletedField;
                 search_drugs_by_massCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dn, ((search_drugs_by_massCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_drugs_by_massCompletedField, ((search_drugs_by_massCompletedEventHandler)(System.Delegate.Combine(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
             // Same remove semantics as above: the last occurrence is removed, and an unknown
             // handler is a no-op.
             remove {
-                search_drugs_by_massCompletedEventHandler current = this.dn;
+                search_drugs_by_massCompletedEventHandler current = this.search_drugs_by_massCompletedField;
                 search_drugs_by_massCompletedEventHandler previous;
                 do {
                     previous = current;
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dn, ((search_drugs_by_massCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.search_drugs_by_massCompletedField, ((search_drugs_by_massCompletedEventHandler)(System.Delegate.Remove(previous, value))), previous);
                 } while (((object)(current)) != ((object)(previous)));
             }
         }

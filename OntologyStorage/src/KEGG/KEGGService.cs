@@ -13,57 +13,57 @@ namespace OntologyStorage.KEGG {
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(Definition))]
     public partial class KEGG : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        private get_reactions_by_compoundCompletedEventHandler cn;
+        private get_reactions_by_compoundCompletedEventHandler get_reactions_by_compoundCompletedField;
         
-        private get_enzymes_by_glycanCompletedEventHandler co;
+        private get_enzymes_by_glycanCompletedEventHandler get_enzymes_by_glycanCompletedField;
         
-        private get_enzymes_by_compoundCompletedEventHandler cp;
+        private get_enzymes_by_compoundCompletedEventHandler get_enzymes_by_compoundCompletedField;
         
-        private get_pathways_by_compoundsCompletedEventHandler cq;
+        private get_pathways_by_compoundsCompletedEventHandler get_pathways_by_compoundsCompletedField;
         
-        private get_pathways_by_glycansCompletedEventHandler cr;
+        private get_pathways_by_glycansCompletedEventHandler get_pathways_by_glycansCompletedField;
         
-        private get_compounds_by_pathwayCompletedEventHandler cs;
+        private get_compounds_by_pathwayCompletedEventHandler get_compounds_by_pathwayCompletedField;
         
-        private get_glycans_by_pathwayCompletedEventHandler ct;
+        private get_glycans_by_pathwayCompletedEventHandler get_glycans_by_pathwayCompletedField;
         
-        private get_compounds_by_reactionCompletedEventHandler cu;
+        private get_compounds_by_reactionCompletedEventHandler get_compounds_by_reactionCompletedField;
         
-        private get_glycans_by_reactionCompletedEventHandler cv;
+        private get_glycans_by_reactionCompletedEventHandler get_glycans_by_reactionCompletedField;
         
-        private get_compounds_by_enzymeCompletedEventHandler cw;
+        private get_compounds_by_enzymeCompletedEventHandler get_compounds_by_enzymeCompletedField;
         
-        private get_glycans_by_enzymeCompletedEventHandler cx;
+        private get_glycans_by_enzymeCompletedEventHandler get_glycans_by_enzymeCompletedField;
         
-        private convert_mol_to_kcfCompletedEventHandler cy;
+        private convert_mol_to_kcfCompletedEventHandler convert_mol_to_kcfCompletedField;
         
-        private get_kos_by_pathwayCompletedEventHandler cz;
+        private get_kos_by_pathwayCompletedEventHandler get_kos_by_pathwayCompletedField;
         
-        private get_pathways_by_kosCompletedEventHandler da;
+        private get_pathways_by_kosCompletedEventHandler get_pathways_by_kosCompletedField;
         
-        private search_compounds_by_nameCompletedEventHandler dc;
+        private search_compounds_by_nameCompletedEventHandler search_compounds_by_nameCompletedField;
         
-        private search_glycans_by_nameCompletedEventHandler dd;
+        private search_glycans_by_nameCompletedEventHandler search_glycans_by_nameCompletedField;
         
-        private search_compounds_by_compositionCompletedEventHandler de;
+        private search_compounds_by_compositionCompletedEventHandler search_compounds_by_compositionCompletedField;
         
-        private search_compounds_by_massCompletedEventHandler df;
+        private search_compounds_by_massCompletedEventHandler search_compounds_by_massCompletedField;
         
-        private search_glycans_by_massCompletedEventHandler dg;
+        private search_glycans_by_massCompletedEventHandler search_glycans_by_massCompletedField;
         
-        private search_glycans_by_compositionCompletedEventHandler dh;
+        private search_glycans_by_compositionCompletedEventHandler search_glycans_by_compositionCompletedField;
         
-        private search_compounds_by_subcompCompletedEventHandler di;
+        private search_compounds_by_subcompCompletedEventHandler search_compounds_by_subcompCompletedField;
         
-        private search_glycans_by_kcamCompletedEventHandler dj;
+        private search_glycans_by_kcamCompletedEventHandler search_glycans_by_kcamCompletedField;
         
-        private get_linkdb_between_databasesCompletedEventHandler dk;
+        private get_linkdb_between_databasesCompletedEventHandler get_linkdb_between_databasesCompletedField;
         
-        private search_drugs_by_nameCompletedEventHandler dl;
+        private search_drugs_by_nameCompletedEventHandler search_drugs_by_nameCompletedField;
         
-        private search_drugs_by_compositionCompletedEventHandler dm;
+        private search_drugs_by_compositionCompletedEventHandler search_drugs_by_compositionCompletedField;
         
-        private search_drugs_by_massCompletedEventHandler dn;
+        private search_drugs_by_massCompletedEventHandler search_drugs_by_massCompletedField;
         
         /// <remarks/>
         public KEGG() {
