@@ -787,10 +787,10 @@ namespace OntologyStorage
 
             foreach (string line in lines)
             {
-                string chebiId = line.Substring(0, line.IndexOf(' '));
-                string chebiNames = line.Substring(chebiId.Length + 1);
-                string[] names = chebiNames.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-                OntologyTerm newTerm = new OntologyTerm() { Id = chebiId };
+                string keggId = line.Substring(0, line.IndexOf(' '));
+                string keggNames = line.Substring(keggId.Length + 1);
+                string[] names = keggNames.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                OntologyTerm newTerm = new OntologyTerm() { Id = keggId };
                 newTerm.Name = names[0];
                 for (int i = 1; i < names.Length; i++)
                 {
