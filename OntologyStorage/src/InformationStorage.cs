@@ -533,7 +533,7 @@ namespace OntologyStorage
         {
 
 
-            MiriamDataType data = (MiriamDataType)InformationStorage.GetMiriamDataForUrn(urn);
+            MiriamDataType data = InformationStorage.GetMiriamDataForUrn(urn);
             if (data == null || data.Resources.Count == 0)
             {
                 return new List<string>();

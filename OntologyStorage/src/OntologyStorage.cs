@@ -145,8 +145,7 @@ namespace OntologyStorage
 
         public static List<string> GetUrlsForMiriamUrn(string urn)
         {
-            List<string> result = InformationStorage.GetUrlsForMiriamUrn(urn);
-            return result;
+            return InformationStorage.GetUrlsForMiriamUrn(urn);
         }
         #endregion
 
@@ -943,37 +942,31 @@ namespace OntologyStorage
             {
                 case "CHEBI":
                 {
-                    List<OntologyTerm> result = SearchChEBI(searchTerm, exactMatch, cacheOnly);
-                    return result;
+                    return SearchChEBI(searchTerm, exactMatch, cacheOnly);
 
                 }
                 case "KEGG":
                 {
-                    List<OntologyTerm> result = SearchKEGG(searchTerm, exactMatch, cacheOnly);
-                    return result;
+                    return SearchKEGG(searchTerm, exactMatch, cacheOnly);
 
                 }
                 case "SBO":
                 {
-                    List<OntologyTerm> result = SearchSBO(searchTerm, exactMatch, cacheOnly);
-                    return result;
+                    return SearchSBO(searchTerm, exactMatch, cacheOnly);
 
                 }
                 case "GO":
                 {
-                    List<OntologyTerm> result = SearchGO(searchTerm, exactMatch, cacheOnly);
-                    return result;
+                    return SearchGO(searchTerm, exactMatch, cacheOnly);
 
                 }
                 case "ONTOLOGYQUERY":
                 {
-                    List<OntologyTerm> result = SearchOntologyQuery(searchTerm, exactMatch, cacheOnly);
-                    return result;
+                    return SearchOntologyQuery(searchTerm, exactMatch, cacheOnly);
                 }
                 case "MIRIAM":
                 {
-                    List<OntologyTerm> result = SearchMiriam(searchTerm, exactMatch, cacheOnly);
-                    return result;
+                    return SearchMiriam(searchTerm, exactMatch, cacheOnly);
                 }
                 default:
                     return new List<OntologyTerm>();
