@@ -131,7 +131,7 @@ namespace OntologyStorage
                 }
             }
         }
-        public void UpdateCacheFromServiceAsync(bool includeUncurated, Action doneCallback, Action<int, int> progressCallback, Func<bool> boolCallback)
+        public void UpdateCacheFromServiceAsync(bool includeUncurated, Action doneCallback, Action<int, int> progressCallback, Func<bool> cancelCallback)
         {
             using (var worker = new BackgroundWorker())
             {
@@ -148,7 +148,7 @@ namespace OntologyStorage
                     int index = 0;
                     foreach (var id in ids)
                     {
-                        if (boolCallback != null && boolCallback())
+                        if (cancelCallback != null && cancelCallback())
                             break;
 
                         var serviceModel = SimpleModel.ForId(id);
@@ -178,7 +178,7 @@ namespace OntologyStorage
             }
         }
 
-        public void CreateCacheFromServiceAsync(bool includeUncurated, Action doneCallback, Action<int, int> progressCallback, Func<bool> boolCallback)
+        public void CreateCacheFromServiceAsync(bool includeUncurated, Action doneCallback, Action<int, int> progressCallback, Func<bool> cancelCallback)
         {
             using (var worker = new BackgroundWorker())
             {
@@ -195,7 +195,7 @@ namespace OntologyStorage
                     int index = 0;
                     foreach (var id in ids)
                     {
-                        if (boolCallback != null && boolCallback())
+                        if (cancelCallback != null && cancelCallback())
                             break;
 
                         if (!Instance.Cache.Contains(id))
