@@ -1,7 +1,7 @@
 namespace OntologyStorage.Properties {
     
     
-    // The addresses of the services the first settings file names no address for, which default to
+    // The addresses of the services that Settings.Designer.cs gives no address for, which default to
     // the local stand-in server (stubs/WebServices), and of the downloads, which default to the
     // addresses the code used. An application's config file may point them elsewhere.
     internal sealed partial class Settings {
