@@ -99,11 +99,11 @@ namespace WebServices
         static void Main(string[] args)
         {
             int port = int.Parse(args[0]);
-            string data = Data = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
-            foreach (var file in Directory.GetFiles(Path.Combine(data, "models"), "*.xml").OrderBy(f => f))
+            Data = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+            foreach (var file in Directory.GetFiles(Path.Combine(Data, "models"), "*.xml").OrderBy(f => f))
                 Models.Add(Model.Read(file));
             var terms = new XmlDocument();
-            terms.Load(Path.Combine(data, "terms.xml"));
+            terms.Load(Path.Combine(Data, "terms.xml"));
             foreach (XmlElement e in terms.GetElementsByTagName("term"))
             {
                 var term = new Term { Source = e.GetAttribute("source"), Id = e.GetAttribute("id"), Name = e.GetAttribute("name"), Entry = e.GetAttribute("entry") };
@@ -115,8 +115,8 @@ namespace WebServices
                 }
                 Terms.Add(term);
             }
-            Miriam.Load(Path.Combine(data, "miriam.xml"));
-            Sbo.Load(Path.Combine(data, "SBO_XML.xml"));
+            Miriam.Load(Path.Combine(Data, "miriam.xml"));
+            Sbo.Load(Path.Combine(Data, "SBO_XML.xml"));
 
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
