@@ -71,7 +71,7 @@ namespace ExtendedPulsePlugin
         public static bool IsPointOnOutside(BoxObj boxObj, Side side, double x, double y, double percentage)
         {
             float boxStartX = boxObj.Location.TopLeft.X;
-            double boxBoxWidth = boxObj.Location.Width;
+            double boxWidth = boxObj.Location.Width;
             double boxHeight = boxObj.Location.Height;
             float boxEndX = boxObj.Location.BottomRight.X;
             float boxStartY = boxObj.Location.TopLeft.Y;
@@ -81,13 +81,13 @@ namespace ExtendedPulsePlugin
             switch (side)
             {
                 case Side.Left:
-                    return boxStartX <= x && boxStartX + percentage * boxBoxWidth >= x
+                    return boxStartX <= x && boxStartX + percentage * boxWidth >= x
                            && boxStartY >= y && boxEndY <= y;
                 case Side.Top:
                     return boxStartX <= x && boxEndX >= x
                            && boxStartY >= y && boxStartY - percentage * boxHeight <= y;
                 case Side.Right:
-                    return boxEndX - percentage * boxBoxWidth <= x && boxEndX >= x
+                    return boxEndX - percentage * boxWidth <= x && boxEndX >= x
                            && boxStartY >= y && boxEndY <= y;
                 case Side.Bottom:
                     return boxStartX <= x && boxEndX >= x
