@@ -10,10 +10,10 @@ namespace ExtendedPulsePlugin
         {
         }
 
-        public MoveObjectArgs(BoxObj boxObj, MoveOperation moveArguments)
+        public MoveObjectArgs(BoxObj boxObj, MoveOperation operation)
         {
             ObjectToMove = boxObj;
-            Operation = moveArguments;
+            Operation = operation;
             // The starting box and pulse values are captured once, so each drag delta is applied
             // to these and does not build up across mouse events.
             OriginalPosition = new PointF((float)ObjectToMove.Location.X, (float)ObjectToMove.Location.Y);
