@@ -39,9 +39,7 @@ namespace ExtendedPulsePlugin
             {
                 if (ObjectToMove == null)
                     return null;
-                var pulse = ObjectToMove.Tag as Pulse;
-                if (pulse == null) return null;
-                return pulse;
+                return ObjectToMove.Tag as Pulse;
             }
             set
             {
