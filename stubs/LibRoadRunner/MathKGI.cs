@@ -1,5 +1,5 @@
 // Stand-in for LibRoadRunner's MathKGI (the math functions of the LibRoadRunner simulation
-// library): only the functions 002's CustomFunctionPulse calls, each computed for real.
+// library): only the functions ExtendedPulsePlugin's CustomFunctionPulse calls, each computed for real.
 using System;
 using System.Linq;
 
