@@ -1206,12 +1206,12 @@ namespace SimulationToolAPI.Utils
 
         public static bool SafeToBool(string s, bool value)
         {
-            bool feh;
+            bool result;
             // bool.TryParse accepts only "true" or "false", ignoring case and surrounding
             // whitespace. "1" or "yes" returns the default.
-            if (bool.TryParse(s, out feh))
+            if (bool.TryParse(s, out result))
             {
-                return feh;
+                return result;
             }
             return value;
         }
