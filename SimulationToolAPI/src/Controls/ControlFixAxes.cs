@@ -121,8 +121,7 @@ namespace SimulationToolAPI.Controls
 
         public void UpdateConstraints ()
         {
-            ZedGraphControl graph = Graph;
-            UpdateConstraints (graph);
+            UpdateConstraints (Graph);
         }
 
         private void txtMaxY_TextChanged (object sender, EventArgs e)

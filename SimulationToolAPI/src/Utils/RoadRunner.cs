@@ -97,8 +97,7 @@ namespace SimulationToolAPI.Utils
             {
                 Rule rule = model.getRule(i);
                 if (!rule.isAssignment() && !rule.isRate()) continue;
-                var target = Tuple.Create(Symbol(rule.getVariable()), Compile(rule.getMath(), null));
-                (rule.isAssignment() ? _assignmentRules : _rateRules).Add(target);
+                (rule.isAssignment() ? _assignmentRules : _rateRules).Add(Tuple.Create(Symbol(rule.getVariable()), Compile(rule.getMath(), null)));
                 ruled.Add(rule.getVariable());
             }
             foreach (string species in _floating)

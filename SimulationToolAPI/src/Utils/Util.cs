@@ -166,8 +166,7 @@ namespace SimulationToolAPI.Utils
 
         public static void AddDataToPane(GraphPane pane, IEnumerable<double[]> data, List<string> header)
         {
-            ColorSymbolRotator rotator = new ColorSymbolRotator();
-            AddDataToPane(pane, data, header, rotator);
+            AddDataToPane(pane, data, header, new ColorSymbolRotator());
         }
 
         public static void AddDataToPane(GraphPane pane, IEnumerable<double[]> data, List<string> header, ColorSymbolRotator rotator)
@@ -646,8 +645,7 @@ namespace SimulationToolAPI.Utils
                 if (Directory.Exists(PluginFolder))
                 {
                     // Only *.dll files in the top level of the folder are scanned.
-                    var directoryCatelog = new DirectoryCatalog(PluginFolder, @"*.dll", ignoreList);
-                    catalog.Catalogs.Add(directoryCatelog);
+                    catalog.Catalogs.Add(new DirectoryCatalog(PluginFolder, @"*.dll", ignoreList));
                 }
             }
             catch (Exception ex)
@@ -660,8 +658,7 @@ namespace SimulationToolAPI.Utils
             {
                 if (Directory.Exists(PersonalPluginFolder))
                 {
-                    var directoryCatelog = new DirectoryCatalog(PersonalPluginFolder, @"*.dll", ignoreList);
-                    catalog.Catalogs.Add(directoryCatelog);
+                    catalog.Catalogs.Add(new DirectoryCatalog(PersonalPluginFolder, @"*.dll", ignoreList));
                 }
             }
             catch (Exception ex)
