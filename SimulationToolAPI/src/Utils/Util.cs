@@ -820,15 +820,15 @@ namespace SimulationToolAPI.Utils
         private static string GetGraphType(GraphPane item)
         {
             string graphType;
-            if ((item.XAxis).Type == AxisType.Log && (item.YAxis).Type == AxisType.Linear)
+            if (item.XAxis.Type == AxisType.Log && item.YAxis.Type == AxisType.Linear)
             {
                 graphType = "semilogxaxis";
             }
-            else if ((item.XAxis).Type == AxisType.Linear && (item.YAxis).Type == AxisType.Log)
+            else if (item.XAxis.Type == AxisType.Linear && item.YAxis.Type == AxisType.Log)
             {
                 graphType = "semilogyaxis";
             }
-            else if ((item.XAxis).Type == AxisType.Log && (item.YAxis).Type == AxisType.Log)
+            else if (item.XAxis.Type == AxisType.Log && item.YAxis.Type == AxisType.Log)
             {
                 graphType = "loglogaxis";
             }
